@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class AcceptAllButton : MenuElement
+{
+    public InboxPanel inboxPanel;
+    public bool andSend;
+
+    private void OnClick()
+    {
+        inboxPanel.ClaimGifts(andSend);
+        menuBase.Deactivate();
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class BradevioGiftManager : MonoBehaviour
+{
+	void Awake()
+	{
+		GiftManager giftManager = gameObject.AddComponent<GiftManager>();
+		giftManager.SetLogic(new BradevioGiftLogic());
+		enabled = false;
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class SendRequestsButton : MonoBehaviour
+{
+    public SendRequestsPanel requestsPanel;
+
+    private void OnClick()
+    {
+        requestsPanel.Send();
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public abstract class RootSceneBase : MonoBehaviour 
+{
+	public abstract void OnEnterScene();
+	public abstract void OnExitScene();
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class CollectiblePanel : MonoBehaviour
+{
+    private void Start()
+    {
+        ChallengeItem weeklyChallengeItem = ChallengeManager.instance.weeklyChallengeItem;
+        if (!weeklyChallengeItem.IsSessionActive() || weeklyChallengeItem.tasks[0].IsCompleted())
+        {
+            gameObject.SetActive(false);
+        }
+    }
+}

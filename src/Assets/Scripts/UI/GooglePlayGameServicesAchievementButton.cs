@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GooglePlayGameServicesAchievementButton : MenuElement
+{
+	void OnClick ()
+	{
+		MainController.instance.socialPlatformManager.ShowAchievementsUI();
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GooglePlayGameServicesLeaderboardButton : MenuElement
+{
+	void OnClick ()
+	{
+		MainController.instance.socialPlatformManager.ShowLeaderboardUI();
+	}
+}

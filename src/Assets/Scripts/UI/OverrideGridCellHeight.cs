@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class OverrideGridCellHeight : MonoBehaviour
+{
+	public float cellHeight = 100;
+}

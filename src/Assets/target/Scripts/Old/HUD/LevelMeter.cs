@@ -1,0 +1,54 @@
+using System;
+using UnityEngine;
+
+public class LevelMeter : MonoBehaviour
+{
+	public UILabel label;
+	
+	public LoadingBar loadingBar;
+	
+	private LevelDescription prevLevel;
+
+	private void Start()
+	{
+		MainController.instance.localPlayer.ExpUpdated += new Action(this.OnExpUpdated);
+		MainController.instance.localPlayer.LevelUpdated += new Action(this.OnLevelUpdated);
+		this.Refresh();
+	}
+	
+	private void OnExpUpdated()
+	{
+		this.Refresh();
+	}
+	
+	private void OnLevelUpdated()
+	{
+		this.Refresh();
+	}
+	
+	private void Refresh()
+	{
+		int exp = MainController.instance.localPlayer.exp;
+		LevelDescription level = MainController.instance.localPlayer.level;
+		if (level != this.prevLevel)
+		{
+			this.prevLevel = level;
+			this.loadingBar.SetProgress(0f, false);
+		}
+		LevelDescription nextLevel = LevelDatabase.GetNextLevel(level);
+		float num = nextLevel.exp - level.exp;
+		float num2 = 0f;
+		if (num > 0f)
+		{
+			num2 = Mathf.Clamp01((float)(exp - level.exp) / num);
+		}
+		this.loadingBar.SetProgress(num2, true);
+		this.label.text = level.level.ToString();
+	}
+	
+	public void OnDestroy()
+	{
+		MainController.instance.localPlayer.ExpUpdated -= new Action(this.OnExpUpdated);
+		MainController.instance.localPlayer.LevelUpdated -= new Action(this.OnLevelUpdated);
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class PowerupCancelButton : MonoBehaviour
+{
+	public PowerupShopButton powerupShopButton;
+	
+	public void OnClick()
+	{
+		this.powerupShopButton.Cancel();
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class SelectLeftButton : MonoBehaviour
+{
+	private void OnClick()
+	{
+		PlayerSelectionScene.instance.SelectPenguinToTheLeft();
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class SelectRightButton : MonoBehaviour
+{
+	private void OnClick()
+	{
+		PlayerSelectionScene.instance.SelectPenguinToTheRight();
+	}
+}

@@ -1,0 +1,7 @@
+public class GotoMelvadexFacebookURL : GotoURLButton
+{
+	private void Awake()
+	{
+		url = "https://www.facebook.com/examplegamespage";
+	}
+}

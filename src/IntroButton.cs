@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class IntroButton : MenuElement
+{
+	public void OnClick()
+	{
+		menuBase.Deactivate();
+		BradevioMainController.instance.SetRootScene("Scenes/IntroScene");
+	}
+}

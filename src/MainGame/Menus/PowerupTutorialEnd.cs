@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class PowerupTutorialEnd : TutorialEnd
+{
+	public override bool HasFailed()
+	{
+		return !MainGame.instance.playerController.HasActivePowerup<GiantPowerup>();
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class MelvadexMenu : MenuBase
+{
+	private void OnEnable()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+public class GameCircleAchievementButton : GameCircleButton
+{
+	protected override void ShowUI()
+	{
+		MainController.instance.socialPlatformManager.ShowAchievementsUI();
+	}
+}

@@ -1,0 +1,7 @@
+public class GameCircleLeaderboardButton : GameCircleButton
+{
+	protected override void ShowUI()
+	{
+		MainController.instance.socialPlatformManager.ShowLeaderboardUI();
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class SettingsMenu : MenuBase
+{
+	private void OnEnable()
+	{
+	}
+}

@@ -1,0 +1,14 @@
+namespace Achievements.Descriptions
+{
+	public class CollectCoinAchievementDescription : AchievementDescription
+	{
+		public CollectCoinAchievementDescription()
+		{
+		}
+
+		public override Achievement CreateAchievement(AchievementManager achievementManager)
+		{
+			return new CollectCoinAchievement(this, achievementManager);
+		}
+	}
+}

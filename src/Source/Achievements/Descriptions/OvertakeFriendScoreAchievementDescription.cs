@@ -1,0 +1,14 @@
+namespace Achievements.Descriptions
+{
+	public class OvertakeFriendScoreAchievementDescription : AchievementDescription
+	{
+		public OvertakeFriendScoreAchievementDescription()
+		{
+		}
+
+		public override Achievement CreateAchievement(AchievementManager achievementManager)
+		{
+			return new OvertakeFriendScoreAchievement(this, achievementManager);
+		}
+	}
+}

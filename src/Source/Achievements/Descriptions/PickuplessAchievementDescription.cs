@@ -1,0 +1,14 @@
+namespace Achievements.Descriptions
+{
+	public class PickuplessAchievementDescription : AchievementDescription
+	{
+		public PickuplessAchievementDescription()
+		{
+		}
+
+		public override Achievement CreateAchievement(AchievementManager achievementManager)
+		{
+			return new PickuplessAchievement(this, achievementManager);
+		}
+	}
+}

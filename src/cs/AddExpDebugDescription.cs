@@ -1,0 +1,20 @@
+using System.Xml.Linq;
+
+/// <summary>
+/// Add exp debug description.
+/// </summary>
+public class AddExpDebugDescription : DebugActionDescription
+{
+	public int amount;
+
+	public override void InitializeFromXml(XElement element)
+	{
+		base.InitializeFromXml(element);
+		amount = Description.ParseIntXmlAttribute(element, "amount", 0);
+	}
+
+	public override void Start()
+	{
+		MainController.instance.localPlayer.exp += amount;
+	}
+}
