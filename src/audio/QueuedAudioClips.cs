@@ -36,7 +36,7 @@ public class QueuedAudioClips : MonoBehaviour
 		}
 		else
 		{
-			queuedAudioClips.Shift();
+			ArrayUtils.Shift(ref queuedAudioClips);
 		}
 		StartCoroutine(WaitToPlayNextAudio());
 	}

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using Utils;
-using Code.IO.Compression.iOS;
 
 public class BradevioMainController : SingletonBehaviour
 {

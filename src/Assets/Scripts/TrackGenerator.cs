@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using Track;
 using Utils;
-using Mosframe;
 
 public class TrackGenerator
 {

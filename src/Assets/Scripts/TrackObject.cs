@@ -3,8 +3,6 @@ using System.Collections.Generic;
 
 using Utils;
 
-using Track;
-using Mosframe;
 
 
 

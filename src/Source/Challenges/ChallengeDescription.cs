@@ -1,4 +1,3 @@
-using MiniJSON;
 using Requirements;
 using System.Collections.Generic;
 using System.Xml.Linq;

@@ -1,6 +1,5 @@
 using System.Xml.Linq;
 using UnityEngine;
-using MiniJSON;
 using Requirements;
 
 public abstract class ChallengeTaskDescription : Description

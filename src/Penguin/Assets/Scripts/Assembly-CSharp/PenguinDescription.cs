@@ -2,6 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using System.Xml.Linq;
+using Item;
 
 public class PenguinDescription : ItemDescription
 {

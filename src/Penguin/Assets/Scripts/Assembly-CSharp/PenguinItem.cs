@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using EventExtension;
+using Item;
 
 public class PenguinItem : BaseItem
 {

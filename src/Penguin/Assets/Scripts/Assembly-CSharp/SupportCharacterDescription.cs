@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Xml.Linq;
+using Item;
 
 public class SupportCharacterDescription : ItemDescription
 {

@@ -1,0 +1,5 @@
+public enum DailyRewardType
+{
+	CONSECUTIVE,
+	CUMULATIVE_MONTHLY
+}

@@ -1,0 +1,5 @@
+public enum RequirementGroupType
+{
+	And,
+	Or
+}

@@ -1,0 +1,9 @@
+namespace TrackSections
+{
+	public enum TrackSectionMode
+	{
+		Normal,
+		Sliding,
+		Flight
+	}
+}

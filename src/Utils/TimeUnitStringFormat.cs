@@ -1,0 +1,9 @@
+namespace Utils
+{
+	public enum TimeUnitStringFormat
+	{
+		Normal,
+		Short,
+		OneLetterAbbreviation
+	}
+}

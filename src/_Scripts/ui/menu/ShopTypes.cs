@@ -1,0 +1,10 @@
+public enum ResourceType
+{
+	Gold,
+	Gems
+}
+
+public enum Anchor
+{
+	CENTER
+}

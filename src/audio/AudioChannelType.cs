@@ -1,0 +1,8 @@
+public enum AudioChannelType
+{
+	Music,
+	Environment,
+	Character,
+	UI_Menu,
+	UI_Collect
+}

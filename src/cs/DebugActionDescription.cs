@@ -1,0 +1,4 @@
+public abstract class DebugActionDescription : Description
+{
+	public abstract void Start();
+}

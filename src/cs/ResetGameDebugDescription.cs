@@ -1,0 +1,7 @@
+public class ResetGameDebugDescription : DebugActionDescription
+{
+	public override void Start()
+	{
+		MainController.instance.DeleteSave();
+	}
+}

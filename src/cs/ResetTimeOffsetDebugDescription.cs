@@ -1,0 +1,7 @@
+public class ResetTimeOffsetDebugDescription : DebugActionDescription
+{
+	public override void Start()
+	{
+		DateTimeManager.instance.timeOffset = 0f;
+	}
+}
