@@ -411,7 +411,7 @@ public class MainGame : SingletonBehaviour
     	
     	if (selectedPenguin != null)
     	{
-    		StatUpgradeDescription[] penguinStatUpgradeDescriptions = selectedPenguin.GetAllLatestStatUpgradeDescriptions();
+    		StatUpgradeDescription[] penguinStatUpgradeDescriptions = selectedPenguin.GetAllLatestStatUpgradeDescriptions().ToArray();
     		foreach (StatUpgradeDescription statUpgradeDescription in penguinStatUpgradeDescriptions)
     		{
     			cachedStatUpgrades.Add(statUpgradeDescription.GetType(), statUpgradeDescription);
@@ -420,7 +420,7 @@ public class MainGame : SingletonBehaviour
 
     	if (selectedSupportCharacter != null)
     	{
-			StatUpgradeDescription[] supportCharacterStatUpgradeDescriptions = selectedSupportCharacter.GetAllLatestStatUpgradeDescriptions();
+			StatUpgradeDescription[] supportCharacterStatUpgradeDescriptions = selectedSupportCharacter.GetAllLatestStatUpgradeDescriptions().ToArray();
 			foreach (StatUpgradeDescription statUpgradeDescription in supportCharacterStatUpgradeDescriptions)
 			{
 				Type statUpgradeDescriptionType = statUpgradeDescription.GetType();

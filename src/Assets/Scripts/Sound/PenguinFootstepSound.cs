@@ -19,7 +19,7 @@ public class PenguinFootstepSound : MonoBehaviour
 		stepAudioSource = gameObject.AddComponent<AudioSource>();
 		cachedTransform = transform;
 		
-		GameObject instantiatedTrailGameObject = GameObjectUtils.InstantiateGameObject(walkingTrailPrefab);
+		GameObject instantiatedTrailGameObject = GameObjectUtils.InstantiateGameObject(walkingTrailPrefab, null);
 		walkingTrailTransform = instantiatedTrailGameObject.transform;
 		GameObjectUtils.AttachGameObjectToParent(walkingTrailTransform, cachedTransform, true);
 		

@@ -10,7 +10,7 @@ namespace TrackSections {
 		}
 		
 		protected override GameObject GetGameObjectToAnimate() {
-			GameObject[] contenders = GameObjectUtils.FindChildrenWithName(gameObject, animatedSectionDescription.animateObjectName);
+			GameObject[] contenders = GameObjectUtils.FindChildrenWithName(gameObject, animatedSectionDescription.animateObjectName, int.MaxValue);
 			return RandomUtils.PickRandomFromArray(contenders);
 		}
 	}

@@ -21,7 +21,7 @@ namespace TrackSections {
 			base.initialize(levelContext);
 
 			List<GameObject> icicles = new List<GameObject>();
-			icicles.AddRange(Utils.GameObjectUtils.FindChildrenWithName(gameObject, "icicle", true));
+			icicles.AddRange(Utils.GameObjectUtils.FindChildrenWithName(gameObject, "icicle", int.MaxValue));
 			float chance = 1;
 
 			LessIciclePowerup lessIciclePowerup = levelContext.playerController.GetActivePowerup<LessIciclePowerup>();

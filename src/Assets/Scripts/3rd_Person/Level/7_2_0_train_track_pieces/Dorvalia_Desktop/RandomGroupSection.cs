@@ -21,7 +21,7 @@ namespace TrackSections {
 		{
 			base.initialize (levelContext);
 
-			List<GameObject> groups = Utils.GameObjectUtils.FindChildrenListWithName(gameObject, randomGroupSectionDescription.groupName);
+			List<GameObject> groups = Utils.GameObjectUtils.FindChildrenListWithName(gameObject, randomGroupSectionDescription.groupName, int.MaxValue);
 			
 			int groupCount = Utils.RandomUtils.RangeInt(randomGroupSectionDescription.minGroupsToShow, randomGroupSectionDescription.maxGroupsToShow + 1);
 			int groupsToDestroy = Mathf.Max(0, groups.Count - groupCount);

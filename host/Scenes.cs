@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+
+// What the game's two Unity levels hold: the objects its code expects a scene to carry.
+public static class Scenes
+{
+	public static void Register()
+	{
+		Engine.RegisterLevel("loading", BuildLoading);
+		Engine.RegisterLevel("Main", BuildMain);
+	}
+
+	public static TextAsset[] DescriptionXmls()
+	{
+		string[] files = Directory.GetFiles(Path.Combine(Engine.resourcesPath, "Descriptions"), "*.xml", SearchOption.AllDirectories);
+		System.Array.Sort(files, System.StringComparer.Ordinal);
+		List<TextAsset> xmls = new List<TextAsset>();
+		foreach (string file in files)
+		{
+			TextAsset xml = new TextAsset(File.ReadAllText(file));
+			xml.name = Path.GetFileNameWithoutExtension(file);
+			xmls.Add(xml);
+		}
+		return xmls.ToArray();
+	}
+
+	static void BuildLoading()
+	{
+		MainController mainController = new GameObject("MainController").AddComponent<MainController>();
+		mainController.descriptionXmls = DescriptionXmls();
+		mainController.defaultOnPrefs = new string[] { "music", "sound" };
+		mainController.fonts = new UIFont[0];
+		new GameObject("LoadingScene").AddComponent<LoadingScene>();
+	}
+
+	static void BuildMain()
+	{
+		AdProviderManager adProviderManager = new GameObject("AdProviderManager").AddComponent<AdProviderManager>();
+		adProviderManager.defaultAdConfigXmlIOS = Resources.Load("AdConfig") as TextAsset;
+		adProviderManager.defaultAdConfigXmlAndroid = adProviderManager.defaultAdConfigXmlIOS;
+		GameObject analytics = new GameObject("Analytics");
+		analytics.AddComponent<CreateLocalyticsProvider>();
+		analytics.AddComponent<CreateGameAnalyticsProvider>();
+		new GameObject("GiftManager").AddComponent<BradevioGiftManager>();
+		GameObject main = new GameObject("BradevioMainController");
+		BradevioMainController mainController = main.AddComponent<BradevioMainController>();
+		mainController.globalAudioListener = new GameObject("GlobalAudioListener").AddComponent<AudioListener>();
+		mainController.defaultRootScene = Resources.Load("Scenes/MainMenuScene") as GameObject;
+	}
+}
