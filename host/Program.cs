@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 // Does the Unity player's part: loads the first level, runs frames and delivers what a device would, read from standard input.
@@ -35,7 +36,7 @@ public static class Program
 				}
 				else if (words.Length > 3)
 				{
-					target.SendMessage(words[2], words[3], SendMessageOptions.DontRequireReceiver);
+					target.SendMessage(words[2], Argument(words[3]), SendMessageOptions.DontRequireReceiver);
 				}
 				else
 				{
@@ -62,5 +63,25 @@ public static class Program
 			Engine.Quit();
 		}
 		return 0;
+	}
+
+	static object Argument(string word)
+	{
+		bool b;
+		int i;
+		float f;
+		if (bool.TryParse(word, out b))
+		{
+			return b;
+		}
+		if (int.TryParse(word, NumberStyles.Integer, CultureInfo.InvariantCulture, out i))
+		{
+			return i;
+		}
+		if (float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out f))
+		{
+			return f;
+		}
+		return word;
 	}
 }

@@ -54,7 +54,7 @@ namespace UnityEngine
 			{
 				if (dataPath == null)
 				{
-					dataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "unity3d", "Game");
+					dataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "unity3d", "Game");
 				}
 				Directory.CreateDirectory(dataPath);
 				return dataPath;
