@@ -19,6 +19,7 @@ public abstract class GameTest : IDisposable
 		Application.persistentDataPath = dataPath;
 		((IDictionary)typeof(DescriptionDatabase).GetField("descriptions", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
 		Prefs.Reset();
+		GoogleIAB.purchasesSucceed = false;
 	}
 
 	protected MainController Boot()
