@@ -107,44 +107,34 @@ public static class Prefs
 		return values.ContainsKey(key);
 	}
 
-	public static bool GetBool(string key, bool defaultValue = false)
+	private static T Get<T>(string key, T defaultValue)
 	{
 		object value;
-		if (values.TryGetValue(key, out value) && value is bool)
+		if (values.TryGetValue(key, out value) && value is T)
 		{
-			return (bool)value;
+			return (T)value;
 		}
 		return defaultValue;
+	}
+
+	public static bool GetBool(string key, bool defaultValue = false)
+	{
+		return Get(key, defaultValue);
 	}
 
 	public static int GetInt(string key, int defaultValue)
 	{
-		object value;
-		if (values.TryGetValue(key, out value) && value is int)
-		{
-			return (int)value;
-		}
-		return defaultValue;
+		return Get(key, defaultValue);
 	}
 
 	public static string GetString(string key, string defaultValue)
 	{
-		object value;
-		if (values.TryGetValue(key, out value) && value is string)
-		{
-			return (string)value;
-		}
-		return defaultValue;
+		return Get(key, defaultValue);
 	}
 
 	public static DateTime GetDateTime(string key, DateTime defaultValue)
 	{
-		object value;
-		if (values.TryGetValue(key, out value) && value is DateTime)
-		{
-			return (DateTime)value;
-		}
-		return defaultValue;
+		return Get(key, defaultValue);
 	}
 
 	public static void SetValue(string key, bool value)
