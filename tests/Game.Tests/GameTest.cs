@@ -14,12 +14,41 @@ public abstract class GameTest : IDisposable
 
 	protected GameTest()
 	{
-		Engine.Reset();
 		Directory.CreateDirectory(dataPath);
+		Forget();
+		GoogleIAB.purchasesSucceed = false;
+	}
+
+	// Forgets all but the save folder, as the next start of the game would.
+	protected void Forget()
+	{
+		Engine.Reset();
 		Application.persistentDataPath = dataPath;
 		((IDictionary)typeof(DescriptionDatabase).GetField("descriptions", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
 		Prefs.Reset();
-		GoogleIAB.purchasesSucceed = false;
+		// What one boot leaves in static fields, which a second boot in the same process must not see.
+		foreach (Type type in new Type[] { typeof(PenguinDatabase), typeof(LevelDatabase), typeof(GameObjectDatabase), typeof(GoogleIABManager), typeof(GPGManager) })
+		{
+			foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+			{
+				field.SetValue(null, null);
+			}
+		}
+		foreach (Type type in new Type[] { typeof(GoogleIAB), typeof(PlayGameServices), typeof(Utils.SingletonBehaviour) })
+		{
+			foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+			{
+				if (field.GetValue(null) is IList)
+				{
+					((IList)field.GetValue(null)).Clear();
+				}
+				else if (field.GetValue(null) is IDictionary)
+				{
+					((IDictionary)field.GetValue(null)).Clear();
+				}
+			}
+		}
+		MainGame.preselectedPowerups.Clear();
 	}
 
 	protected MainController Boot()

@@ -45,7 +45,7 @@ public class ClothingItemEntry : MenuElement {
     public void Refresh() {
         if (clothingItemDescription != null) {
             nameLabel.text = Utils.LocalizationUtils.Get(clothingItemDescription.name);
-            costLabel.text = clothingItemDescription.cost.ToString();
+            costLabel.text = clothingItemDescription.GetCoinCost().ToString();
             GameObject iconObject = GameObjectDatabase.instance.InstantiateGameObject(clothingItemDescription.iconName);
             if (iconObject != null) {
                 Utils.GameObjectUtils.AttachGameObjectToParent(iconObject.transform, iconContainer, true);
