@@ -397,7 +397,7 @@ namespace UnityEngine
 			}
 			foreach (Component c in list)
 			{
-				if (c.destroyed)
+				if (c.destroyed || active && !c.go.activeInHierarchy)
 				{
 					continue;
 				}

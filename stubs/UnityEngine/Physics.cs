@@ -62,9 +62,38 @@ namespace UnityEngine
 
 		public CollisionFlags Move(Vector3 motion)
 		{
-			transform.position += motion;
-			lastVelocity = Time.deltaTime > 0f ? motion / Time.deltaTime : Vector3.zero;
-			return CollisionFlags.None;
+			Vector3 from = transform.position;
+			Vector3 to = from + motion;
+			CollisionFlags flags = CollisionFlags.None;
+			foreach (GameObject go in Engine.SceneObjects())
+			{
+				BoxCollider box = go.activeInHierarchy ? go.GetComponent<BoxCollider>() : null;
+				if (box != null && box.enabled && !box.isTrigger && !Within(go.transform))
+				{
+					Vector3 a = go.transform.InverseTransformPoint(from);
+					Vector3 b = go.transform.InverseTransformPoint(to);
+					if (Mathf.Abs(b.x) <= 0.5f && Mathf.Abs(b.z) <= 0.5f && a.y >= 0.499f && b.y <= 0.501f)
+					{
+						to = go.transform.TransformPoint(new Vector3(b.x, 0.5f, b.z));
+						flags = CollisionFlags.Below;
+					}
+				}
+			}
+			transform.position = to;
+			lastVelocity = Time.deltaTime > 0f ? (to - from) / Time.deltaTime : Vector3.zero;
+			return flags;
+		}
+
+		bool Within(Transform t)
+		{
+			for (; t != null; t = t.parent)
+			{
+				if (t == transform)
+				{
+					return true;
+				}
+			}
+			return false;
 		}
 	}
 

@@ -30,7 +30,9 @@ public class ChallengeItem : Item.BaseItem
 				tasks.Add(taskDescription.CreateChallengeTask());
 			}
 			if (tasksStarted) {
-				StartTasks();
+				foreach (ChallengeTask task in tasks) {
+					task.Start();
+				}
 			}
 		}
 	}
@@ -88,7 +90,9 @@ public class ChallengeItem : Item.BaseItem
 
 	private void RemoveTasks()
 	{
-		StopTasks();
+		foreach (ChallengeTask task in tasks) {
+			task.Stop();
+		}
 		tasks.Clear();
 	}
 
