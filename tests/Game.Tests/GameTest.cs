@@ -7,47 +7,57 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each test starts the engine afresh, with its own save folder, and boots the game the way the host does.
+// Each test starts the engine afresh, with its own save folder, keeps the log in `log`, and boots the game the way the host does.
 public abstract class GameTest : IDisposable
 {
 	protected readonly string dataPath = Path.Combine(Path.GetTempPath(), "penguin-tests", Guid.NewGuid().ToString("N"));
+	protected readonly StringWriter log = new StringWriter();
+	readonly TextWriter console = System.Console.Out;
 
 	protected GameTest()
 	{
+		System.Console.SetOut(log);
 		Directory.CreateDirectory(dataPath);
 		Forget();
 		GoogleIAB.purchasesSucceed = false;
 	}
 
-	// Forgets all but the save folder, as the next start of the game would.
+	// Forgets all but the save folder, as the next start of the game would: what one boot leaves in static fields (the
+	// description database and its caches, singletons, the SDK events its managers listen to, the SDKs' memory and
+	// sessions) must not reach the next boot in the same process.
 	protected void Forget()
 	{
 		Engine.Reset();
 		Application.persistentDataPath = dataPath;
-		((IDictionary)typeof(DescriptionDatabase).GetField("descriptions", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
 		Prefs.Reset();
-		// What one boot leaves in static fields, which a second boot in the same process must not see.
-		foreach (Type type in new Type[] { typeof(PenguinDatabase), typeof(LevelDatabase), typeof(GameObjectDatabase), typeof(GoogleIABManager), typeof(GPGManager) })
-		{
-			foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.NonPublic))
-			{
-				field.SetValue(null, null);
-			}
-		}
-		foreach (Type type in new Type[] { typeof(GoogleIAB), typeof(PlayGameServices), typeof(Utils.SingletonBehaviour) })
+		((IDictionary)typeof(DescriptionDatabase).GetField("descriptions", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+		((IDictionary)typeof(Utils.SingletonBehaviour).GetField("instances", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+		foreach (Type type in new Type[] { typeof(PenguinDatabase), typeof(LevelDatabase), typeof(GameObjectDatabase), typeof(ItemDiscountDatabase), typeof(ClothingItemDatabase), typeof(TrackGenerator), typeof(GoogleIABManager), typeof(GPGManager), typeof(FacebookAccess), typeof(GoogleIAB), typeof(PlayGameServices) })
 		{
 			foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
 			{
-				if (field.GetValue(null) is IList)
+				object value = field.GetValue(null);
+				if (field.IsLiteral || field.IsInitOnly)
 				{
-					((IList)field.GetValue(null)).Clear();
+					continue;
 				}
-				else if (field.GetValue(null) is IDictionary)
+				if (type.Name.EndsWith("Database") || type == typeof(TrackGenerator) || value is Delegate)
 				{
-					((IDictionary)field.GetValue(null)).Clear();
+					field.SetValue(null, null);
+				}
+				else if (value is IList)
+				{
+					((IList)value).Clear();
+				}
+				else if (value is IDictionary)
+				{
+					((IDictionary)value).Clear();
 				}
 			}
 		}
+		typeof(PlayGameServices).GetField("player", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		typeof(TwitterAndroid).GetField("loggedIn", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+		FacebookAccess.Logout();
 		MainGame.preselectedPowerups.Clear();
 	}
 
@@ -73,6 +83,7 @@ public abstract class GameTest : IDisposable
 
 	public void Dispose()
 	{
+		System.Console.SetOut(console);
 		Engine.Reset();
 		Directory.Delete(dataPath, true);
 	}

@@ -5,45 +5,12 @@ using System.Reflection;
 using UnityEngine;
 
 // Menus and screens built the way their prefabs wire them, over a freshly booted game; the Facebook and Twitter
-// sessions start signed out and empty, and the log the stand-in SDKs write is kept in `log`.
-public abstract class MenuScene : GameTest, IDisposable
+// sessions start signed out and empty.
+public abstract class MenuScene : GameTest
 {
-	protected readonly StringWriter log = new StringWriter();
-	readonly TextWriter console = System.Console.Out;
-
-	protected MenuScene()
-	{
-		Forget();
-		FacebookAccess.Logout();
-		FacebookAccess.friends.Clear();
-		FacebookAccess.requests.Clear();
-		FacebookAccess.scores.Clear();
-		typeof(TwitterAndroid).GetField("loggedIn", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
-		System.Console.SetOut(log);
-	}
-
-	// Static caches and SDK listeners of one boot that the next boot in the same process must not see.
-	static void Forget()
-	{
-		((IDictionary)typeof(Utils.SingletonBehaviour).GetField("instances", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
-		foreach (Type type in new Type[] { typeof(PenguinDatabase), typeof(LevelDatabase), typeof(GameObjectDatabase), typeof(FacebookAccess), typeof(GPGManager) })
-		{
-			foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.NonPublic))
-			{
-				if (f.FieldType.IsSubclassOf(typeof(Delegate)) || type.Name.EndsWith("Database"))
-				{
-					f.SetValue(null, null);
-				}
-			}
-		}
-	}
-
 	protected void Reboot()
 	{
-		Engine.Reset();
 		Forget();
-		((IDictionary)typeof(DescriptionDatabase).GetField("descriptions", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
-		Prefs.Reset();
 		Boot();
 	}
 
@@ -131,15 +98,5 @@ public abstract class MenuScene : GameTest, IDisposable
 	{
 		Input.SetKeyDown(KeyCode.Escape);
 		Engine.Step(1);
-	}
-
-	public new void Dispose()
-	{
-		System.Console.SetOut(console);
-		foreach (string name in new string[] { "stateData", "cloudData" })
-		{
-			((IDictionary)typeof(PlayGameServices).GetField(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
-		}
-		base.Dispose();
 	}
 }

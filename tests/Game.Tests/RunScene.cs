@@ -5,50 +5,11 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// A test of the run: starts from a process state in which no earlier boot is remembered.
-public abstract class RunTest : GameTest
-{
-	protected RunTest()
-	{
-		RunScene.Forget();
-	}
-}
-
 // What the "Scenes/MainGame" prefab holds, the menus a run uses and the prefabs a run loads by name.
 public static class RunScene
 {
 	public const float SectionLength = 20f;
 	public const int TrackLayer = 11;
-
-	// Static caches, singletons, SDK listeners and SDK memory of an earlier boot in this process.
-	public static void Forget()
-	{
-		((IDictionary)typeof(Utils.SingletonBehaviour).GetField("instances", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
-		foreach (Type type in new Type[] { typeof(PenguinDatabase), typeof(LevelDatabase), typeof(GameObjectDatabase), typeof(TrackGenerator), typeof(GPGManager), typeof(PlayGameServices), typeof(FacebookAccess) })
-		{
-			foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-			{
-				if (f.IsLiteral || f.IsInitOnly)
-				{
-					continue;
-				}
-				object value = f.GetValue(null);
-				if (value is IList && (type == typeof(PlayGameServices) || type == typeof(FacebookAccess)))
-				{
-					((IList)value).Clear();
-				}
-				else if (value is IDictionary && type == typeof(PlayGameServices))
-				{
-					((IDictionary)value).Clear();
-				}
-				else if (value is Delegate || type.Name.EndsWith("Database") || type == typeof(TrackGenerator))
-				{
-					f.SetValue(null, null);
-				}
-			}
-		}
-		MainGame.preselectedPowerups.Clear();
-	}
 
 	// An inactive-until-registered prefab: Awake runs only in its instances.
 	public static GameObject Prefab(string path, params Type[] components)

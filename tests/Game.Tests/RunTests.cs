@@ -4,7 +4,7 @@ using TrackSections;
 using UnityEngine;
 using Xunit;
 
-public class RunTests : RunTest
+public class RunTests : GameTest
 {
 	[Fact]
 	public void StartingARunSpendsAHeartAndAppliesUpgradesAndBoosters()

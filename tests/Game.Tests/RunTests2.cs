@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-public class RunTests2 : RunTest
+public class RunTests2 : GameTest
 {
 	static T First<T>(List<Pickup> pickups) where T : Pickup
 	{

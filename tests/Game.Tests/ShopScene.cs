@@ -12,24 +12,6 @@ public abstract class ShopScene : GameTest
 	protected GameObject ui;
 	protected Menus menus;
 
-	protected ShopScene()
-	{
-		// What one boot leaves behind that the next boot in this process must not see: caches, the SDK events the last
-		// boot's managers listen to, singletons that never remove themselves (AdProviderManager) and the store's purchases.
-		foreach (Type type in new Type[] { typeof(ItemDiscountDatabase), typeof(ClothingItemDatabase), typeof(PenguinDatabase), typeof(GameObjectDatabase), typeof(GoogleIABManager), typeof(GPGManager) })
-		{
-			foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-			{
-				if (!f.IsLiteral && !f.IsInitOnly)
-				{
-					f.SetValue(null, null);
-				}
-			}
-		}
-		((IDictionary)typeof(Utils.SingletonBehaviour).GetField("instances", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
-		((IList)typeof(GoogleIAB).GetField("owned", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
-	}
-
 	// Boots the game and builds the UI root with the menus every shop screen uses.
 	protected void Open()
 	{

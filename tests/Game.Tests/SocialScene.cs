@@ -4,42 +4,9 @@ using System.Reflection;
 using Achievements;
 using UnityEngine;
 
-// A booted game whose Facebook session starts signed out and empty (no listeners left from an earlier boot), with the
-// log kept in `log`, and the screens of achievements, challenges and leaderboards built the way their prefabs wire them.
-public abstract class SocialScene : GameTest, IDisposable
+// A booted game with the screens of achievements, challenges and leaderboards built the way their prefabs wire them.
+public abstract class SocialScene : GameTest
 {
-	protected readonly StringWriter log = new StringWriter();
-	readonly TextWriter console = System.Console.Out;
-
-	protected SocialScene()
-	{
-		ResetServices();
-		System.Console.SetOut(log);
-	}
-
-	public new void Dispose()
-	{
-		System.Console.SetOut(console);
-		ResetServices();
-		base.Dispose();
-	}
-
-	static void ResetServices()
-	{
-		foreach (FieldInfo field in typeof(FacebookAccess).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
-		{
-			if (typeof(Delegate).IsAssignableFrom(field.FieldType))
-			{
-				field.SetValue(null, null);
-			}
-		}
-		FacebookAccess.Logout();
-		FacebookAccess.friends.Clear();
-		FacebookAccess.requests.Clear();
-		FacebookAccess.scores.Clear();
-		FacebookAccess.achievements.Clear();
-	}
-
 	protected static Achievement Ach(int id)
 	{
 		return MainController.instance.localPlayer.achievementManager.achievements.Find(delegate(Achievement a) { return a.description.id == id; });
