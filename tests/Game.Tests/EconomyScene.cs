@@ -38,25 +38,6 @@ public abstract class EconomyScene : GameTest
 		menus.infoAlert = Menu<InfoAlert>("InfoAlert");
 	}
 
-	protected static GameObject Root(string name)
-	{
-		GameObject go = new GameObject(name);
-		go.SetActive(false);
-		return go;
-	}
-
-	protected static GameObject Child(GameObject parent, string name)
-	{
-		GameObject go = new GameObject(name);
-		go.transform.parent = parent.transform;
-		return go;
-	}
-
-	protected static T Add<T>(GameObject parent, string name) where T : Component
-	{
-		return Child(parent, name).AddComponent<T>();
-	}
-
 	protected T Menu<T>(string name) where T : Component
 	{
 		GameObject go = Child(ui, name);
@@ -132,12 +113,6 @@ public abstract class EconomyScene : GameTest
 			scene.SetActive(true);
 		}
 		Engine.Step(2);
-	}
-
-	protected static void Click(Component button)
-	{
-		button.SendMessage("OnClick");
-		Engine.Step(1);
 	}
 
 	// The main menu scene: the penguin carousel, its camera, and the selection menu with the popups it shows on opening.

@@ -74,6 +74,31 @@ public abstract class GameTest : IDisposable
 		return MainController.instance;
 	}
 
+	protected static GameObject Root(string name)
+	{
+		GameObject go = new GameObject(name);
+		go.SetActive(false);
+		return go;
+	}
+
+	protected static GameObject Child(GameObject parent, string name)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.parent = parent.transform;
+		return go;
+	}
+
+	protected static T Add<T>(GameObject parent, string name) where T : Component
+	{
+		return Child(parent, name).AddComponent<T>();
+	}
+
+	protected static void Click(Component button, int frames = 1)
+	{
+		button.SendMessage("OnClick");
+		Engine.Step(frames);
+	}
+
 	protected static T Find<T>(int id) where T : Description
 	{
 		T description = DescriptionDatabase.FindDescription<T>(id);

@@ -21,25 +21,6 @@ public abstract class MenuScene : GameTest
 		return friend;
 	}
 
-	protected static GameObject Root(string name)
-	{
-		GameObject go = new GameObject(name);
-		go.SetActive(false);
-		return go;
-	}
-
-	protected static GameObject Child(GameObject parent, string name)
-	{
-		GameObject go = new GameObject(name);
-		go.transform.parent = parent.transform;
-		return go;
-	}
-
-	protected static T Add<T>(GameObject parent, string name) where T : Component
-	{
-		return Child(parent, name).AddComponent<T>();
-	}
-
 	protected static GameObject UI(out Menus menus)
 	{
 		GameObject root = Root("UI");
@@ -86,12 +67,6 @@ public abstract class MenuScene : GameTest
 	{
 		Engine.RegisterAsset(path, go);
 		go.SetActive(true);
-	}
-
-	protected static void Click(Component button, int frames = 1)
-	{
-		button.gameObject.SendMessage("OnClick");
-		Engine.Step(frames);
 	}
 
 	protected static void Escape()

@@ -50,13 +50,6 @@ public abstract class ShopScene : GameTest
 		return Wire(Child(parent.gameObject, name).AddComponent<T>());
 	}
 
-	protected static GameObject Child(GameObject parent, string name)
-	{
-		GameObject go = new GameObject(name);
-		go.transform.parent = parent.transform;
-		return go;
-	}
-
 	// Fills each empty public field of an engine or NGUI type with a child, and each array field with two children (of
 	// the game's own entry types too, wired in turn); prefab fields and other fields of the game's types are left to the test.
 	protected static T Wire<T>(T c) where T : Component
@@ -158,12 +151,6 @@ public abstract class ShopScene : GameTest
 	protected static void Show(Component menu)
 	{
 		menu.GetComponent<MenuBase>().Activate();
-	}
-
-	protected static void Click(Component button)
-	{
-		button.SendMessage("OnClick");
-		Engine.Step(1);
 	}
 
 	// Runs frames until done() holds or about twenty seconds have passed (for requests that go over the network).
