@@ -1,29 +1,15 @@
 using System;
-using System.Xml;
 using System.Xml.Linq;
 
-public class QuestTimeEveryNthDayDescription : QuestTimeDescription
+public class QuestTimeEveryNthDayDescription : QuestTimeSpecificTimeDescription
 {
 	public int n;
-	public DateTime startDateTime;
-	public DateTime endDateTime;
 
 	public override void InitializeFromXml(XElement element) {
 		base.InitializeFromXml(element);
 		n = Description.ParseIntXmlAttribute(element, "n", 1);
-		string startDateTimeString = Description.ParseStringXmlAttribute(element, "startDateTime", null);
-		string endDateTimeString = Description.ParseStringXmlAttribute(element, "endDateTime", null);
-		if (startDateTimeString == null) {
-			startDateTime = DateTime.MinValue;
-		}
-		else {
-			startDateTime = XmlConvert.ToDateTime(startDateTimeString, XmlDateTimeSerializationMode.Unspecified);
-		}
-		if (endDateTimeString == null) {
+		if (element.Attribute("endDateTime") == null) {
 			endDateTime = startDateTime.AddDays(n);
-		}
-		else {
-			endDateTime = XmlConvert.ToDateTime(endDateTimeString, XmlDateTimeSerializationMode.Unspecified);
 		}
 	}
 
