@@ -36,13 +36,21 @@ public static class Scenes
 
 	static void BuildMain()
 	{
-		AdProviderManager adProviderManager = new GameObject("AdProviderManager").AddComponent<AdProviderManager>();
-		adProviderManager.defaultAdConfigXmlIOS = Resources.Load("AdConfig") as TextAsset;
-		adProviderManager.defaultAdConfigXmlAndroid = adProviderManager.defaultAdConfigXmlIOS;
-		GameObject analytics = new GameObject("Analytics");
-		analytics.AddComponent<CreateLocalyticsProvider>();
-		analytics.AddComponent<CreateGameAnalyticsProvider>();
+		// The stores list each product at its price in the descriptions.
+		foreach (IAPDescription iap in DescriptionDatabase.FindDescriptions<IAPDescription>())
+		{
+			GoogleIAB.listing[iap.skuId] = iap.defaultUSD;
+			AmazonIAP.listing[iap.skuId] = iap.defaultUSD;
+		}
+		if (AdProviderManager.instance == null)
+		{
+			AdProviderManager adProviderManager = new GameObject("AdProviderManager").AddComponent<AdProviderManager>();
+			adProviderManager.defaultAdConfigXmlIOS = Resources.Load("AdConfig") as TextAsset;
+			adProviderManager.defaultAdConfigXmlAndroid = adProviderManager.defaultAdConfigXmlIOS;
+		}
+		new GameObject("Analytics").AddComponent<CreateGameAnalyticsProvider>();
 		new GameObject("GiftManager").AddComponent<BradevioGiftManager>();
+		new GameObject("StampCardManager").AddComponent<StampCardManager>();
 		GameObject main = new GameObject("BradevioMainController");
 		BradevioMainController mainController = main.AddComponent<BradevioMainController>();
 		mainController.globalAudioListener = new GameObject("GlobalAudioListener").AddComponent<AudioListener>();

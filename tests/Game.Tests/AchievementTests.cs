@@ -303,7 +303,7 @@ public class AchievementTests : SocialScene
 
 		FinishRun(1200f);
 		CloseProgressMenu();
-		Assert.Equal(1200f, main.socialPlatformManager.localGameUser.GetHighScore(Find<LeaderboardDescription>(50001)));
+		Assert.Equal(1200f, main.socialPlatformManager.localGameUser.GetHighScore(Find<LeaderboardDescription>(80001)));
 		Assert.Equal(1200f, main.socialPlatformManager.localGameUser.GetHighScore(Find<LeaderboardDescription>(50002)));
 		Assert.Equal(1200, FacebookAccess.scores.Find(s => s.user.id == "local").score);
 		board.SetActive(true);
@@ -328,13 +328,13 @@ public class AchievementTests : SocialScene
 	}
 
 	[Fact]
-	public void ScoresOfARunPlayedSignedOutAreKeptInTheSaveAndSentOnSignIn()
+	public void ScoresOfARunPlayedSignedOutAreKeptInTheSaveAndSentOnSignInAndTheNextStartStaysSignedOut()
 	{
 		MainController main = Boot();
 		GooglePlayGameServicesAccess.SignOut();
 		FinishRun(1200f);
 		CloseProgressMenu();
-		LeaderboardDescription distance = Find<LeaderboardDescription>(50001);
+		LeaderboardDescription distance = Find<LeaderboardDescription>(80001);
 		Assert.Equal(0f, main.socialPlatformManager.localGameUser.GetHighScore(distance));
 		Assert.Empty(FacebookAccess.scores);
 
@@ -346,5 +346,31 @@ public class AchievementTests : SocialScene
 		Engine.Step(1);
 		Assert.Equal(1200, FacebookAccess.scores[0].score);
 		Assert.Equal(1200f, main.facebookSocialPlatformManager.localGameUser.GetHighScore(distance));
+
+		GooglePlayGameServicesAccess.SignOut();
+		Engine.Quit();
+		Forget();
+		Boot();
+		Assert.False(PlayGameServices.isSignedIn());
+	}
+
+	[Fact]
+	public void TheExtraLifePopupTellsHowFarTheNextFriendsDistanceIs()
+	{
+		Boot();
+		Friend("1", "Ann", true, 2000);
+		FacebookAccess.EnsurePermissions(FacebookPermissionType.publish_actions);
+		Engine.Step(2);
+		MainGame game = RunScene.StartRun();
+		ExtraLifePopupMenu popup = Menus.instance.extraLifePopupFriendMenu;
+		popup.portrait = RunScene.Child(popup.gameObject, "Portrait", typeof(UITexture), typeof(PlayerPortrait)).GetComponent<PlayerPortrait>();
+		RunScene.SkipCinematic();
+		GameObject rock = RunScene.RunInto(160104).trackObjects[0].transform.FindChild("Rock").gameObject;
+		RunScene.RunUpTo(rock, 1f);
+		RunScene.Hit(rock);
+		Engine.Step(90);
+		Assert.True(popup.gameObject.activeSelf);
+		Assert.Equal("Only " + Mathf.FloorToInt(2000 - game.score) + " more to beat", popup.descriptionLabel1.text);
+		Assert.Equal("Ann's high score", popup.descriptionLabel2.text);
 	}
 }

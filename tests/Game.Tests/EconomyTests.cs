@@ -110,7 +110,7 @@ public class EconomyTests : EconomyScene
 		BuyEnergyButton buy = menus.buyEnergyMenu.GetComponentInChildren<BuyEnergyButton>();
 		Assert.Equal("300", buy.costLabel.text);
 		Click(buy);
-		Assert.Equal("Refill all hearts?", menus.purchaseConfirmMenu.descriptionLabel.text);
+		Assert.Equal("Refill all hearts for 300 coins?", menus.purchaseConfirmMenu.descriptionLabel.text);
 		Click(menus.purchaseConfirmMenu.GetComponentInChildren<PurchaseConfirmButton>());
 		Assert.Equal(700, player.coins);
 		Assert.Equal(5, Penguin(70004).energy);
@@ -164,10 +164,13 @@ public class EconomyTests : EconomyScene
 	}
 
 	[Fact]
-	public void EnoughExperienceShowsALevelUpPerLevelAndClosingEachPaysItsLoot()
+	public void EnoughExperienceShowsALevelUpPerLevelAndClosingEachPaysItsLootThenTheStampCard()
 	{
 		player.exp = 1500;
 		SelectionScreen();
+		menus.stampCardMenu = Menu<StampCardPanel>("StampCardMenu");
+		menus.stampCardMenu.dayEntryPrefab = Child(menus.stampCardMenu.gameObject, "Day");
+		Child(menus.stampCardMenu.dayEntryPrefab, "Stamp");
 		Open();
 		LevelUpMenu levelUp = menus.levelUpMenu;
 		Assert.True(levelUp.gameObject.activeSelf);
@@ -182,9 +185,11 @@ public class EconomyTests : EconomyScene
 		Click(levelUp.GetComponentInChildren<MenuBackButton>());
 		Engine.Step(2);
 		Assert.Equal(3, player.level.level);
-		Assert.Equal(1500, player.coins);
+		Assert.Equal(1600, player.coins);
 		Assert.Equal(32, player.cash);
 		Assert.False(levelUp.gameObject.activeSelf);
+		Assert.True(menus.stampCardMenu.gameObject.activeSelf);
+		Assert.Equal(1, player.dailyRewardProgress.daysClaimed);
 	}
 
 	[Fact]
@@ -216,7 +221,7 @@ public class EconomyTests : EconomyScene
 		StarterPackPopup starter = menus.lastChanceStarterPackPopup;
 		Assert.True(starter.gameObject.activeSelf);
 		IAPShopEntry entry = starter.GetComponent<IAPPromoPopup>().entry;
-		Assert.Equal("$0.99", entry.priceLabel.text);
+		Assert.Equal("$1.99", entry.priceLabel.text);
 		Click(entry);
 		Assert.True(menus.infoAlert.gameObject.activeSelf);
 		Assert.Equal(30, player.cash);
@@ -245,6 +250,7 @@ public class EconomyTests : EconomyScene
 		Click(menus.resourcePanel.GetComponentInChildren<GetCoinsButton>());
 		CashShopEntry gems = Entry<CashShopEntry>(shop, 110001);
 		Assert.Equal("35", gems.nameLabel.text);
+		Assert.Equal("$4.99", Entry<CashShopEntry>(shop, 110002).priceLabel.text);
 		GoogleIAB.purchasesSucceed = true;
 		Click(gems);
 		Click(gems);

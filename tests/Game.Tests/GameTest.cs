@@ -20,6 +20,7 @@ public abstract class GameTest : IDisposable
 		Directory.CreateDirectory(dataPath);
 		Forget();
 		GoogleIAB.purchasesSucceed = false;
+		typeof(PlayGameServices).GetField("signedOut", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 	}
 
 	// Forgets all but the save folder, as the next start of the game would: what one boot leaves in static fields (the
@@ -59,12 +60,27 @@ public abstract class GameTest : IDisposable
 		typeof(TwitterAndroid).GetField("loggedIn", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 		FacebookAccess.Logout();
 		MainGame.preselectedPowerups.Clear();
+		ReviewAppPopup.toShow = false;
 	}
 
 	protected MainController Boot()
 	{
 		Scenes.Register();
 		Engine.LoadLevel("loading");
+		return WaitForMain();
+	}
+
+	// The game's own reload: back to the level "loading", then on to "Main".
+	protected MainController Reload()
+	{
+		MainController.instance.ReloadGame();
+		Engine.Step(1);
+		Assert.Equal("loading", Application.loadedLevelName);
+		return WaitForMain();
+	}
+
+	MainController WaitForMain()
+	{
 		for (int i = 0; i < 300 && Application.loadedLevelName != "Main"; i++)
 		{
 			Engine.Step(1);

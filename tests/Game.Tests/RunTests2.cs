@@ -211,7 +211,7 @@ public class RunTests2 : GameTest
 	public void TheSelectedHelperFollowsThePenguinAndAddsItsUpgrade()
 	{
 		MainController main = Boot();
-		SupportCharacterDescription walrus = Find<SupportCharacterDescription>(80002);
+		SupportCharacterDescription walrus = Find<SupportCharacterDescription>(220002);
 		main.localPlayer.AddItem(walrus.CreateItem());
 		main.localPlayer.selectedSupportCharacter = walrus;
 		MainGame game = RunScene2.StartRun();

@@ -66,7 +66,7 @@ public class ShopTests : ShopScene
 		CurrencyShopTabPanel tab = CurrencyTab();
 		Reopen(tab);
 		CashShopEntry[] packs = tab.grid.GetComponentsInChildren<CashShopEntry>();
-		Assert.Equal(new string[] { "50", "300" }, Array.ConvertAll(packs, p => p.nameLabel.text));
+		Assert.Equal(new string[] { "50", "210" }, Array.ConvertAll(packs, p => p.nameLabel.text));
 		Assert.Equal("35", packs[0].originalCashLabel.text);
 		Assert.Equal("+15 gems", packs[0].extraDescriptionLabels[1].text);
 		Assert.Equal("Expires in 7 d", packs[0].expiryTimeLabel.text);
@@ -77,6 +77,9 @@ public class ShopTests : ShopScene
 		SetClock(new DateTime(2014, 8, 2));
 		Reopen(tab);
 		Assert.Equal(new string[] { "35", "210" }, Array.ConvertAll(tab.grid.GetComponentsInChildren<CashShopEntry>(), p => p.nameLabel.text));
+		SetClock(new DateTime(2026, 12, 24));
+		Reopen(tab);
+		Assert.Equal(new string[] { "35", "300" }, Array.ConvertAll(tab.grid.GetComponentsInChildren<CashShopEntry>(), p => p.nameLabel.text));
 	}
 
 	[Fact]
@@ -175,7 +178,7 @@ public class ShopTests : ShopScene
 	{
 		Open();
 		SetClock(new DateTime(2025, 3, 10, 10, 0, 0));
-		StampCardManager manager = new GameObject("StampCardManager").AddComponent<StampCardManager>();
+		StampCardManager manager = StampCardManager.instance;
 		StampCardPanel card = Menu<StampCardPanel>("StampCardMenu");
 		card.dayEntryPrefab = Prefab<UILabel>("UI/StampCardDay");
 		Child(card.dayEntryPrefab, "Stamp");

@@ -37,6 +37,7 @@ public class SocialTests : MenuScene
 		Assert.Equal("penguin_rockhopper", unlock.characterIconSprite.spriteName);
 		Click(share);
 		Assert.False(unlock.gameObject.activeSelf);
+		Assert.Contains("PostOpenGraphAction: unlock penguin https://example.com/penguinrun/penguin/70002", log.ToString());
 		Assert.Contains("Social_Facebook_Share:Character Unlock", log.ToString());
 	}
 
@@ -210,7 +211,7 @@ public class SocialTests : MenuScene
 	}
 
 	[Fact]
-	public void AHeartAlreadySentTodayIsNotOfferedAgainWhileInvitesCanBeRepeated()
+	public void AHeartAlreadySentTodayIsNotOfferedAgainUntilTomorrowWhileInvitesCanBeRepeated()
 	{
 		Friend("ann", true);
 		Friend("bob", false);
@@ -232,6 +233,9 @@ public class SocialTests : MenuScene
 		gift.gameObject.SetActive(true);
 		gift.SetRecipient(ann);
 		Assert.False(gift.gameObject.activeSelf);
+		DateTimeManager.instance.timeOffset = 86400f;
+		gift.SetRecipient(ann);
+		Assert.True(gift.gameObject.activeSelf);
 		Click(invite);
 		Click(invite);
 		Assert.Single(Regex.Matches(log.ToString(), "Here is a heart for you! to ann"));

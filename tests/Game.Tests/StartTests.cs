@@ -11,4 +11,15 @@ public class StartTests : GameTest
 		Assert.Equal(1000, main.localPlayer.coins);
 		Assert.Equal(1, Prefs.GetInt("GameLaunchCount", 0));
 	}
+
+	[Fact]
+	public void AReloadKeepsTheOneAdProviderManagerAndLogsNoException()
+	{
+		Boot();
+		AdProviderManager adProviderManager = AdProviderManager.instance;
+		Reload();
+		Assert.Same(adProviderManager, AdProviderManager.instance);
+		Assert.Single(Object.FindObjectsOfType(typeof(AdProviderManager)));
+		Assert.DoesNotContain("Exception", log.ToString());
+	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for Prime31 Amazon In-App Purchasing: an unpaid store; purchases fail unless purchasesSucceed is set.
+// Stand-in for Prime31 Amazon In-App Purchasing: an unpaid store that answers with the prices in its listing; purchases fail unless purchasesSucceed is set.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -19,6 +19,8 @@ public class AmazonReceipt
 public class AmazonIAP
 {
 	public static bool purchasesSucceed;
+	// What the store sells each SKU for, in US cents; a SKU that is not listed is left out of the store's answers.
+	public static Dictionary<string, int> listing = new Dictionary<string, int>();
 	internal static List<AmazonReceipt> receipts = new List<AmazonReceipt>();
 
 	public static void initiateItemDataRequest(string[] skus)
@@ -26,11 +28,16 @@ public class AmazonIAP
 		List<AmazonItem> items = new List<AmazonItem>();
 		foreach (string sku in skus)
 		{
+			int cents;
+			if (!listing.TryGetValue(sku, out cents))
+			{
+				continue;
+			}
 			AmazonItem item = new AmazonItem();
 			item.sku = sku;
 			item.title = sku;
 			item.description = sku;
-			item.price = "$0.99";
+			item.price = "$" + (cents / 100m).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
 			items.Add(item);
 		}
 		AmazonIAPManager.itemDataRequestFinished(items);

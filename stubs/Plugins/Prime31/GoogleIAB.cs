@@ -1,4 +1,4 @@
-// Stand-in for Prime31 Google In-App Billing (Android): an unpaid store; purchases fail unless purchasesSucceed is set.
+// Stand-in for Prime31 Google In-App Billing (Android): an unpaid store that answers with the prices in its listing; purchases fail unless purchasesSucceed is set.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -24,6 +24,8 @@ public class GoogleSkuInfo
 public class GoogleIAB
 {
 	public static bool purchasesSucceed;
+	// What the store sells each SKU for, in US cents; a SKU that is not listed is left out of the store's answers.
+	public static Dictionary<string, int> listing = new Dictionary<string, int>();
 	static List<GooglePurchase> owned = new List<GooglePurchase>();
 	static int orders;
 
@@ -41,12 +43,17 @@ public class GoogleIAB
 		List<GoogleSkuInfo> infos = new List<GoogleSkuInfo>();
 		foreach (string sku in skus)
 		{
+			int cents;
+			if (!listing.TryGetValue(sku, out cents))
+			{
+				continue;
+			}
 			GoogleSkuInfo info = new GoogleSkuInfo();
 			info.productId = sku;
 			info.title = sku;
 			info.description = sku;
-			info.price = "$0.99";
-			info.priceAmountMicros = "990000";
+			info.price = "$" + (cents / 100m).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+			info.priceAmountMicros = (cents * 10000L).ToString();
 			info.priceCurrencyCode = "USD";
 			infos.Add(info);
 		}

@@ -45,6 +45,7 @@ public class PlayGameServices
 	static Dictionary<int, string> stateData = new Dictionary<int, string>();
 	static Dictionary<int, string> cloudData = new Dictionary<int, string>();
 	static GPGPlayerInfo player;
+	static bool signedOut;
 
 	public static void setToastSettings(GPGToastPlacement placement)
 	{
@@ -52,11 +53,18 @@ public class PlayGameServices
 
 	public static void authenticate()
 	{
+		signedOut = false;
 		attemptSilentAuthentication();
 	}
 
+	// After a sign-out, only the player's own sign-in (authenticate) signs in again.
 	public static void attemptSilentAuthentication()
 	{
+		if (signedOut)
+		{
+			GPGManager.onAuthenticationFailed("signed out");
+			return;
+		}
 		player = new GPGPlayerInfo();
 		player.playerId = "local";
 		player.name = "Player";
@@ -72,6 +80,7 @@ public class PlayGameServices
 	public static void signOut()
 	{
 		player = null;
+		signedOut = true;
 	}
 
 	public static GPGPlayerInfo getLocalPlayerInfo()
@@ -231,6 +240,11 @@ public class GPGManager : MonoBehaviour
 	}
 
 	public void authenticationFailed(string error)
+	{
+		onAuthenticationFailed(error);
+	}
+
+	internal static void onAuthenticationFailed(string error)
 	{
 		if (authenticationFailedEvent != null)
 			authenticationFailedEvent(error);

@@ -21,7 +21,7 @@ public class GiftHistory : Savable
 	public bool HasSentToday(int giftId, string userId)
 	{
 		List<string> userIds;
-		return sentToday.TryGetValue(giftId, out userIds) && userIds.Contains(userId);
+		return day == DateTimeManager.instance.Now.Date && sentToday.TryGetValue(giftId, out userIds) && userIds.Contains(userId);
 	}
 
 	public void RegisterSend(DateTime now, int giftId, string userId)
