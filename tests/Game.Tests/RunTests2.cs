@@ -30,6 +30,20 @@ public class RunTests2 : GameTest
 	}
 
 	[Fact]
+	public void WithTheCoinDoublerOwnedEachCoinGivesTwo()
+	{
+		Boot().localPlayer.AddItems(Find<ItemDescription>(60015), 1);
+		MainGame game = RunScene2.StartRun();
+		List<Pickup> coins = RunScene2.Pickups(game, 300).FindAll(delegate(Pickup p) { return p is CoinPickup; });
+		foreach (Pickup coin in coins)
+		{
+			RunScene.Enter(coin.gameObject);
+		}
+		Assert.NotEmpty(coins);
+		Assert.Equal(2f * coins.Count, game.coins);
+	}
+
+	[Fact]
 	public void AGiantPowerupMakesThePenguinInvincibleUntilItsCountdownRunsOut()
 	{
 		Boot();
