@@ -44,6 +44,24 @@ public class RunTests2 : GameTest
 	}
 
 	[Fact]
+	public void APiecesPickupLineAndItsPickupGroupGetTheirPickupsApart()
+	{
+		Boot();
+		GameObject ramp = RunScene.TrackPiece("Track/Ramp");
+		GameObject group = RunScene.Child(ramp, "Group");
+		group.tag = "PickupGroup";
+		RunScene.Child(group, "Pickup", typeof(PickupWaypoint)).transform.localPosition = new Vector3(3f, 1f, 5f);
+		RunScene.Child(group, "Pickup", typeof(PickupWaypoint)).transform.localPosition = new Vector3(3f, 1f, 15f);
+		RunScene.Register("Track/Ramp", ramp);
+		RunScene2.StartRun();
+		Transform piece = RunScene.RunInto(160101).trackObjects[0].transform;
+		Pickup[] line = Utils.GameObjectUtils.FindComponentsInChildren<Pickup>(piece.gameObject, 0);
+		Assert.Equal(5, line.Length);
+		Assert.All(line, delegate(Pickup p) { Assert.Equal(0f, p.transform.localPosition.x, 3); });
+		Assert.Equal(5, piece.FindChild("Group").GetComponentsInChildren<Pickup>().Length);
+	}
+
+	[Fact]
 	public void AGiantPowerupMakesThePenguinInvincibleUntilItsCountdownRunsOut()
 	{
 		Boot();

@@ -13,7 +13,7 @@ public class PickupWaypointGroup
 	
 	public static PickupWaypointGroup CreateFromGroupGameObject(GameObject groupGameObject, TrackObject trackObject)
 	{
-		PickupWaypoint[] waypoints = GameObjectUtils.FindComponentsInChildren<PickupWaypoint>(groupGameObject, int.MaxValue);
+		PickupWaypoint[] waypoints = GameObjectUtils.FindComponentsInChildren<PickupWaypoint>(groupGameObject, 0);
 		if (waypoints.Length > 0)
 		{
 			// Sort the waypoints by distance to start waypoint
