@@ -108,14 +108,17 @@ public class RunTests2 : GameTest
 		Assert.True(RunScene.Player.plane.activeSelf);
 		Assert.True(game.flightSkyBox.activeSelf);
 		Assert.Equal("12 sec", meterLabel.text);
+		float start = Time.time;
 		Engine.Step(36);
 		Assert.Equal("11 sec", meterLabel.text);
 		for (int i = 0; i < 400 && game.IsInFlightMode(); i++)
 		{
 			Engine.Step(1);
 		}
+		Assert.InRange(Time.time - start, 11.9f, 12.1f);
 		Engine.Step(1);
 		Assert.False(game.IsInFlightMode());
+		Assert.Equal(160501, game.currentTrackSection.trackSectionDescription.id);
 		Assert.Null(game.GetFlightMode());
 		Assert.False(RunScene.Player.plane.activeSelf);
 		Assert.True(game.defaultSkyBox.activeSelf);
