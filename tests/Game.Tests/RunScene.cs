@@ -189,6 +189,17 @@ public static class RunScene
 		return piece;
 	}
 
+	// A piece with three icicles hanging over its end; each falls by its "fall" animation and kills on impact.
+	public static GameObject IciclesPiece(string path)
+	{
+		GameObject piece = TrackPiece(path);
+		for (int i = 0; i < 3; i++)
+		{
+			Child(piece, "icicle", typeof(Renderer), typeof(Animation), typeof(BoxCollider), typeof(DeathOnImpact)).transform.localPosition = new Vector3(i - 1f, 4f, 18f);
+		}
+		return piece;
+	}
+
 	// Every piece the track descriptions name, the penguins and helpers, and the animations a run shows;
 	// prefabs a test registered before are kept.
 	public static void RegisterRunPrefabs()
@@ -200,6 +211,10 @@ public static class RunScene
 		if (!IsRegistered("Track/IceHole"))
 		{
 			Register("Track/IceHole", IceHolePiece("Track/IceHole"));
+		}
+		if (!IsRegistered("Track/Icicles"))
+		{
+			Register("Track/Icicles", IciclesPiece("Track/Icicles"));
 		}
 		foreach (TrackSections.TrackSectionDescription section in DescriptionDatabase.FindDescriptions<TrackSections.TrackSectionDescription>())
 		{

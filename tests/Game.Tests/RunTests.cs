@@ -136,6 +136,22 @@ public class RunTests : GameTest
 	}
 
 	[Fact]
+	public void AnIcicleFallsAsThePenguinComesNearAndKillsOnImpact()
+	{
+		Boot();
+		RunScene.StartRun();
+		RunScene.SkipCinematic();
+		GameObject icicle = RunScene.RunInto(160106).trackObjects[0].gameObject.GetComponentInChildren<TrackObjectAnimationPlayer>().gameObject;
+		Assert.False(icicle.renderer.enabled);
+		RunScene.RunUpTo(icicle, 10f);
+		Engine.Step(1);
+		Assert.True(icicle.renderer.enabled);
+		Assert.True(icicle.animation.IsPlaying("fall"));
+		RunScene.Hit(icicle);
+		Assert.True(RunScene.Player.IsDead());
+	}
+
+	[Fact]
 	public void AnOwnedExtraLifeContinuesTheRunOnALandingSection()
 	{
 		LocalPlayer player = Boot().localPlayer;
