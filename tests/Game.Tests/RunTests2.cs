@@ -30,6 +30,38 @@ public class RunTests2 : GameTest
 	}
 
 	[Fact]
+	public void WithTheCoinDoublerOwnedEachCoinGivesTwo()
+	{
+		Boot().localPlayer.AddItems(Find<ItemDescription>(60015), 1);
+		MainGame game = RunScene2.StartRun();
+		List<Pickup> coins = RunScene2.Pickups(game, 300).FindAll(delegate(Pickup p) { return p is CoinPickup; });
+		foreach (Pickup coin in coins)
+		{
+			RunScene.Enter(coin.gameObject);
+		}
+		Assert.NotEmpty(coins);
+		Assert.Equal(2f * coins.Count, game.coins);
+	}
+
+	[Fact]
+	public void APiecesPickupLineAndItsPickupGroupGetTheirPickupsApart()
+	{
+		Boot();
+		GameObject ramp = RunScene.TrackPiece("Track/Ramp");
+		GameObject group = RunScene.Child(ramp, "Group");
+		group.tag = "PickupGroup";
+		RunScene.Child(group, "Pickup", typeof(PickupWaypoint)).transform.localPosition = new Vector3(3f, 1f, 5f);
+		RunScene.Child(group, "Pickup", typeof(PickupWaypoint)).transform.localPosition = new Vector3(3f, 1f, 15f);
+		RunScene.Register("Track/Ramp", ramp);
+		RunScene2.StartRun();
+		Transform piece = RunScene.RunInto(160101).trackObjects[0].transform;
+		Pickup[] line = Utils.GameObjectUtils.FindComponentsInChildren<Pickup>(piece.gameObject, 0);
+		Assert.Equal(5, line.Length);
+		Assert.All(line, delegate(Pickup p) { Assert.Equal(0f, p.transform.localPosition.x, 3); });
+		Assert.Equal(5, piece.FindChild("Group").GetComponentsInChildren<Pickup>().Length);
+	}
+
+	[Fact]
 	public void AGiantPowerupMakesThePenguinInvincibleUntilItsCountdownRunsOut()
 	{
 		Boot();
@@ -76,14 +108,17 @@ public class RunTests2 : GameTest
 		Assert.True(RunScene.Player.plane.activeSelf);
 		Assert.True(game.flightSkyBox.activeSelf);
 		Assert.Equal("12 sec", meterLabel.text);
+		float start = Time.time;
 		Engine.Step(36);
 		Assert.Equal("11 sec", meterLabel.text);
 		for (int i = 0; i < 400 && game.IsInFlightMode(); i++)
 		{
 			Engine.Step(1);
 		}
+		Assert.InRange(Time.time - start, 11.9f, 12.1f);
 		Engine.Step(1);
 		Assert.False(game.IsInFlightMode());
+		Assert.Equal(160501, game.currentTrackSection.trackSectionDescription.id);
 		Assert.Null(game.GetFlightMode());
 		Assert.False(RunScene.Player.plane.activeSelf);
 		Assert.True(game.defaultSkyBox.activeSelf);
