@@ -39,10 +39,16 @@ namespace UnityEngine
 			Task.Run(delegate { Fetch(url, form); });
 		}
 
+		// GAME_SERVERS, when set to an address such as http://localhost:8090, takes every request there, with the URL's own path and query.
 		void Fetch(string url, WWWForm form)
 		{
 			try
 			{
+				string servers = Environment.GetEnvironmentVariable("GAME_SERVERS");
+				if (!string.IsNullOrEmpty(servers))
+				{
+					url = servers.TrimEnd('/') + new Uri(url).PathAndQuery;
+				}
 				HttpResponseMessage response = form == null ? client.GetAsync(url).Result : client.PostAsync(url, new FormUrlEncodedContent(form.fields)).Result;
 				data = response.Content.ReadAsByteArrayAsync().Result;
 				if (!response.IsSuccessStatusCode)
