@@ -106,7 +106,7 @@ public abstract class GameTest : IDisposable
 		return description;
 	}
 
-	public void Dispose()
+	public virtual void Dispose()
 	{
 		System.Console.SetOut(console);
 		Engine.Reset();

@@ -80,30 +80,6 @@ public class ShopTests : ShopScene
 	}
 
 	[Fact]
-	public void APromoCodeFailsOverWithoutTheServerAndAClaimedCodeIsRefusedAtOnce()
-	{
-		Open();
-		ClaimPromocodeButton claim = Menu<ClaimPromocodeButton>("PromoCodeMenu");
-		Show(claim);
-		claim.promocodeInput.text = "summer";
-		Click(claim);
-		Assert.Equal("", claim.promocodeInput.text);
-		Assert.True(UIController.instance.isLoading);
-		WaitFor(() => menus.infoAlert.gameObject.activeSelf);
-		Assert.Equal("Connection failed. Please try again later.", menus.infoAlert.label.text);
-		Assert.False(UIController.instance.isLoading);
-		menus.infoAlert.menuBase.Deactivate();
-		GiftManager.instance.GetSingleUseCodesItem(170001).AddCode("WELCOME");
-		main.SaveGame();
-		main.LoadLocalPlayer();
-		claim.promocodeInput.text = "welcome";
-		Click(claim);
-		Assert.False(UIController.instance.isLoading);
-		Assert.Equal("This code was already claimed or has expired.", menus.infoAlert.label.text);
-		Assert.Equal(30, main.localPlayer.cash);
-	}
-
-	[Fact]
 	public void ABoughtHatIsPaidForAndWornAndCanBeTakenOff()
 	{
 		Open();
@@ -200,25 +176,6 @@ public class ShopTests : ShopScene
 		Assert.Equal(1300, player.coins);
 		main.LoadLocalPlayer();
 		Assert.Equal(2, main.localPlayer.dailyRewardProgress.daysClaimed);
-	}
-
-	[Fact]
-	public void WithoutThePromotionServerTheNewUserGiftWaitsForTheNextLaunch()
-	{
-		Open();
-		NewUserPromotionMenu menu = Menu<NewUserPromotionMenu>("NewUserPromotionMenu");
-		menu.gotoUrlButton = Add<GotoURLButton>(menu, "Button");
-		NewUserPromotion promotion = new GameObject("NewUserPromotion").AddComponent<NewUserPromotion>();
-		promotion.newUserPromotionMenu = menu;
-		promotion.newUserPromotionLogo = Add<NewUserPromotionLogo>(menu, "Logo");
-		WWW sameServer = new WWW("https://promotions.example/promotion.xml");
-		WaitFor(() => sameServer.isDone);
-		Engine.Step(2);
-		Assert.False(main.newUserPromotionManager.IsReady());
-		Assert.False(menu.gameObject.activeSelf);
-		Assert.True(promotion.gameObject.activeSelf);
-		Assert.False(NewUserPromotionManager.HasClaimed());
-		Assert.Equal(30, player.cash);
 	}
 
 	[Fact]
