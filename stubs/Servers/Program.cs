@@ -26,15 +26,16 @@ public static class GameServers
 		listener.Start();
 		new Thread(delegate ()
 		{
-			try
+			while (listener.IsListening)
 			{
-				while (true)
+				try
 				{
 					Answer(listener.GetContext(), logs);
 				}
-			}
-			catch (Exception) when (!listener.IsListening)
-			{
+				catch (Exception e)
+				{
+					Console.WriteLine("servers: " + e.Message);
+				}
 			}
 		}) { IsBackground = true }.Start();
 		return listener;
