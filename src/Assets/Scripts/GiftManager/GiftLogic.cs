@@ -1,37 +1,8 @@
-using System;
 using System.Collections.Generic;
 
-public class GiftLogic
+public abstract class GiftLogic
 {
-	public virtual List<LootReward> GetCombinedRewards(List<LootReward> individualRewards)
-	{
-		List<LootReward> combined = new List<LootReward>();
-		Dictionary<Type, LootValueReward> totals = new Dictionary<Type, LootValueReward>();
-
-		foreach (LootReward reward in individualRewards)
-		{
-			LootValueReward valueReward = reward as LootValueReward;
-			if (valueReward == null)
-			{
-				combined.Add(reward);
-				continue;
-			}
-
-			LootValueReward total;
-			if (totals.TryGetValue(reward.GetType(), out total))
-			{
-				total.amount += valueReward.amount;
-			}
-			else
-			{
-				total = (LootValueReward)valueReward.CreateLootReward(valueReward.amount);
-				totals.Add(reward.GetType(), total);
-				combined.Add(total);
-			}
-		}
-
-		return combined;
-	}
+	public abstract List<LootReward> GetCombinedRewards(List<LootReward> individualRewards);
 
 	public virtual List<GiftCollection> GetCombinedRequests(List<GiftCollection> individualRequests)
 	{
