@@ -1,0 +1,7 @@
+public class LessIciclePowerup : ActivePowerup
+{
+	public Powerups.LessIciclePowerupDescription lessIciclePowerupDescription
+	{
+		get { return powerupDescription as Powerups.LessIciclePowerupDescription; }
+	}
+}
