@@ -2,9 +2,8 @@ using System;
 
 public interface INotificationManager
 {
-	void ScheduleNotification(DateTime when, string message);
-	void CancelAllScheduledNotifications();
-	void ClearAllReceivedNotifications();
-	string GetNotificationsEnabled();
-	void ResetBadgeCounter();
+    void ScheduleNotification(DateTime when, string message);
+    void CancelAllScheduledNotifications();
+    void ClearAllReceivedNotifications();
+    void ResetBadgeCounter();
 }
