@@ -24,35 +24,28 @@ public static class Prefs
 		using (MemoryStream stream = new MemoryStream(bytes))
 		using (BinaryReader reader = new BinaryReader(stream))
 		{
-			try
+			int count = reader.ReadInt32();
+			for (int i = 0; i < count; i++)
 			{
-				int count = reader.ReadInt32();
-				for (int i = 0; i < count; i++)
+				string key = reader.ReadString();
+				byte type = reader.ReadByte();
+				switch (type)
 				{
-					string key = reader.ReadString();
-					byte type = reader.ReadByte();
-					switch (type)
-					{
-					case TYPE_BOOL:
-						values[key] = reader.ReadBoolean();
-						break;
-					case TYPE_INT:
-						values[key] = reader.ReadInt32();
-						break;
-					case TYPE_STRING:
-						values[key] = reader.ReadString();
-						break;
-					case TYPE_DATETIME:
-						values[key] = DateTime.FromBinary(reader.ReadInt64());
-						break;
-					default:
-						return;
-					}
+				case TYPE_BOOL:
+					values[key] = reader.ReadBoolean();
+					break;
+				case TYPE_INT:
+					values[key] = reader.ReadInt32();
+					break;
+				case TYPE_STRING:
+					values[key] = reader.ReadString();
+					break;
+				case TYPE_DATETIME:
+					values[key] = DateTime.FromBinary(reader.ReadInt64());
+					break;
+				default:
+					return;
 				}
-			}
-			catch (Exception e)
-			{
-				UnityEngine.Debug.LogWarning("Prefs could not be read: " + e.Message);
 			}
 		}
 	}
