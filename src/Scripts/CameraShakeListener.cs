@@ -17,8 +17,6 @@ public class CameraShakeListener : SingletonBehaviour
 		public Vector3 direction;
 	}
 
-	public float maxSourceDistance = 50f;
-
 	private List<ActiveShake> activeShakes = new List<ActiveShake>();
 	private Transform cachedTransform;
 	private Vector3 positionOffset;
@@ -44,12 +42,6 @@ public class CameraShakeListener : SingletonBehaviour
 
 	public void Shake(Transform source, int numberOfShakes, Vector3 shakeAmount, Vector3 rotationAmount, float distance, float speed, float decay)
 	{
-		float amplitude = 1f - Mathf.Clamp01((source.position - cachedTransform.position).magnitude / maxSourceDistance);
-		if (amplitude <= 0f || numberOfShakes <= 0)
-		{
-			return;
-		}
-
 		ActiveShake shake = new ActiveShake();
 		shake.shakesLeft = numberOfShakes;
 		shake.shakeAmount = shakeAmount;
@@ -57,7 +49,7 @@ public class CameraShakeListener : SingletonBehaviour
 		shake.distance = distance;
 		shake.speed = speed;
 		shake.decay = decay;
-		shake.amplitude = amplitude;
+		shake.amplitude = 1f;
 		shake.direction = GetRandomDirection();
 		activeShakes.Add(shake);
 	}
