@@ -177,8 +177,6 @@ public class ShopTests : ShopScene
 		SetClock(new DateTime(2025, 3, 10, 10, 0, 0));
 		StampCardManager manager = new GameObject("StampCardManager").AddComponent<StampCardManager>();
 		StampCardPanel card = Menu<StampCardPanel>("StampCardMenu");
-		card.dayEntryPrefab = Prefab<UILabel>("UI/StampCardDay");
-		Child(card.dayEntryPrefab, "Stamp");
 		CloseStampCardButton close = Add<CloseStampCardButton>(card, "Close");
 		menus.stampCardMenu = card;
 		Assert.True(manager.ShouldShowStampCard());
@@ -187,9 +185,6 @@ public class ShopTests : ShopScene
 		Assert.Equal("100 coins", card.rewardEntries[0].label.text);
 		Assert.False(card.rewardEntries[1].gameObject.activeSelf);
 		Assert.Equal(1100, player.coins);
-		Assert.Equal(7, card.dayGrid.transform.childCount);
-		Assert.True(card.dayGrid.transform.GetChild(0).Find("Stamp").gameObject.activeSelf);
-		Assert.False(card.dayGrid.transform.GetChild(1).Find("Stamp").gameObject.activeSelf);
 		Click(close);
 		Assert.False(card.gameObject.activeSelf);
 		Assert.False(manager.ShouldShowStampCard());

@@ -1,11 +1,8 @@
 using UnityEngine;
-using Utils;
 
 public class StampCardPanel : MenuElement
 {
 	public UILabel dayLabel;
-	public UIGrid dayGrid;
-	public GameObject dayEntryPrefab;
 	public LevelUpRewardEntry[] rewardEntries;
 
 	public void Show(StampCardDescription stampCard, DailyRewardProgress progress)
@@ -38,24 +35,7 @@ public class StampCardPanel : MenuElement
 			loots.AddToPlayer(MainController.instance.localPlayer);
 		}
 
-		ShowDays(stampCard.totalDays, day);
-
 		GameEventManager.instance.NotifyDailyBonusStamped(day);
 		MainController.instance.SaveGame();
-	}
-
-	private void ShowDays(int totalDays, int daysClaimed)
-	{
-		GameObjectUtils.DestroyAllChildrenImmediate(dayGrid.transform);
-
-		for (int day = 1; day <= totalDays; day++)
-		{
-			GameObject entry = GameObjectUtils.InstantiateGameObject(dayEntryPrefab, dayGrid.transform);
-			entry.name = day.ToString("00");
-			entry.GetComponentInChildren<UILabel>().text = day.ToString();
-			GameObjectUtils.FindChildWithName(entry.transform, "Stamp").SetActive(day <= daysClaimed);
-		}
-
-		dayGrid.Reposition();
 	}
 }
