@@ -19,10 +19,6 @@ namespace Requirements {
 	
 	public class HaveCoinDoublerRequirement : HaveItemRequirement {
 		
-		public HaveCoinDoublerRequirement() : base(60015, 1) {
-			
-		}
-		
 		public override void InitializeFromXml (XElement element)
 		{
 			base.InitializeFromXml (element);
