@@ -1,12 +1,8 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 public class Console : MonoBehaviour
 {
 	public static Console instance;
-
-	public int maxLines = 100;
-	public List<string> lines = new List<string>();
 
 	private void Awake()
 	{
@@ -23,25 +19,13 @@ public class Console : MonoBehaviour
 
 	public void Log(string message)
 	{
-		AddLine(message);
 	}
 
 	public void LogWarning(string message)
 	{
-		AddLine("Warning: " + message);
 	}
 
 	public void LogError(string message)
 	{
-		AddLine("Error: " + message);
-	}
-
-	private void AddLine(string line)
-	{
-		lines.Add(line);
-		if (lines.Count > maxLines)
-		{
-			lines.RemoveAt(0);
-		}
 	}
 }
