@@ -2,8 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 
-public static class Prefs
-{
+public static class Prefs {
 	private const string DATA_STORAGE_KEY = "prefs";
 
 	private const byte TYPE_BOOL = 0;
@@ -13,24 +12,19 @@ public static class Prefs
 
 	private static Dictionary<string, object> values = new Dictionary<string, object>();
 
-	public static void Load(DataStorage dataStorage)
-	{
+	public static void Load(DataStorage dataStorage) {
 		byte[] bytes = dataStorage.ReadAllBytes(DATA_STORAGE_KEY);
-		if (bytes == null || bytes.Length == 0)
-		{
+		if (bytes == null || bytes.Length == 0) {
 			return;
 		}
 
 		using (MemoryStream stream = new MemoryStream(bytes))
-		using (BinaryReader reader = new BinaryReader(stream))
-		{
+		using (BinaryReader reader = new BinaryReader(stream)) {
 			int count = reader.ReadInt32();
-			for (int i = 0; i < count; i++)
-			{
+			for (int i = 0; i < count; i++) {
 				string key = reader.ReadString();
 				byte type = reader.ReadByte();
-				switch (type)
-				{
+				switch (type) {
 				case TYPE_BOOL:
 					values[key] = reader.ReadBoolean();
 					break;
@@ -50,32 +44,25 @@ public static class Prefs
 		}
 	}
 
-	public static void Flush(DataStorage dataStorage)
-	{
+	public static void Flush(DataStorage dataStorage) {
 		using (MemoryStream stream = new MemoryStream())
-		using (BinaryWriter writer = new BinaryWriter(stream))
-		{
+		using (BinaryWriter writer = new BinaryWriter(stream)) {
 			writer.Write(values.Count);
-			foreach (KeyValuePair<string, object> pair in values)
-			{
+			foreach (KeyValuePair<string, object> pair in values) {
 				writer.Write(pair.Key);
-				if (pair.Value is bool)
-				{
+				if (pair.Value is bool) {
 					writer.Write(TYPE_BOOL);
 					writer.Write((bool)pair.Value);
 				}
-				else if (pair.Value is int)
-				{
+				else if (pair.Value is int) {
 					writer.Write(TYPE_INT);
 					writer.Write((int)pair.Value);
 				}
-				else if (pair.Value is DateTime)
-				{
+				else if (pair.Value is DateTime) {
 					writer.Write(TYPE_DATETIME);
 					writer.Write(((DateTime)pair.Value).ToBinary());
 				}
-				else
-				{
+				else {
 					writer.Write(TYPE_STRING);
 					writer.Write((string)pair.Value);
 				}
@@ -85,68 +72,55 @@ public static class Prefs
 		}
 	}
 
-	public static void DeleteFromStorage(DataStorage dataStorage)
-	{
+	public static void DeleteFromStorage(DataStorage dataStorage) {
 		dataStorage.Delete(DATA_STORAGE_KEY);
 	}
 
-	public static void Reset()
-	{
+	public static void Reset() {
 		values.Clear();
 	}
 
-	public static bool HasKey(string key)
-	{
+	public static bool HasKey(string key) {
 		return values.ContainsKey(key);
 	}
 
-	private static T Get<T>(string key, T defaultValue)
-	{
+	private static T Get<T>(string key, T defaultValue) {
 		object value;
-		if (values.TryGetValue(key, out value) && value is T)
-		{
+		if (values.TryGetValue(key, out value) && value is T) {
 			return (T)value;
 		}
 		return defaultValue;
 	}
 
-	public static bool GetBool(string key, bool defaultValue = false)
-	{
+	public static bool GetBool(string key, bool defaultValue = false) {
 		return Get(key, defaultValue);
 	}
 
-	public static int GetInt(string key, int defaultValue)
-	{
+	public static int GetInt(string key, int defaultValue) {
 		return Get(key, defaultValue);
 	}
 
-	public static string GetString(string key, string defaultValue)
-	{
+	public static string GetString(string key, string defaultValue) {
 		return Get(key, defaultValue);
 	}
 
-	public static DateTime GetDateTime(string key, DateTime defaultValue)
-	{
+	public static DateTime GetDateTime(string key, DateTime defaultValue) {
 		return Get(key, defaultValue);
 	}
 
-	public static void SetValue(string key, bool value)
-	{
+	public static void SetValue(string key, bool value) {
 		values[key] = value;
 	}
 
-	public static void SetValue(string key, int value)
-	{
+	public static void SetValue(string key, int value) {
 		values[key] = value;
 	}
 
-	public static void SetValue(string key, string value)
-	{
+	public static void SetValue(string key, string value) {
 		values[key] = value;
 	}
 
-	public static void SetValue(string key, DateTime value)
-	{
+	public static void SetValue(string key, DateTime value) {
 		values[key] = value;
 	}
 }

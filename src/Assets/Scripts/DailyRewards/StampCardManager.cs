@@ -1,22 +1,18 @@
 using System;
 using Utils;
 
-public class StampCardManager : SingletonBehaviour
-{
+public class StampCardManager : SingletonBehaviour {
 	public static StampCardManager instance { get { return GetInstance<StampCardManager>(); } }
 
-	private void Awake()
-	{
+	private void Awake() {
 		RegisterInstance();
 	}
 
-	private void OnDestroy()
-	{
+	private void OnDestroy() {
 		RemoveInstance();
 	}
 
-	public bool ShouldShowStampCard()
-	{
+	public bool ShouldShowStampCard() {
 		DateTime now = DateTimeManager.instance.Now;
 		DailyRewardProgress progress = MainController.instance.localPlayer.dailyRewardProgress;
 		progress.Update(now);
@@ -25,28 +21,22 @@ public class StampCardManager : SingletonBehaviour
 		return stampCard != null && progress.IsClaimable(now) && progress.daysClaimed < stampCard.totalDays;
 	}
 
-	public void ShowStampCard()
-	{
+	public void ShowStampCard() {
 		StampCardDescription stampCard = FindStampCard(DateTimeManager.instance.Now);
 		Menus.instance.stampCardMenu.Show(stampCard, MainController.instance.localPlayer.dailyRewardProgress);
 	}
 
-	public void HideStampCard()
-	{
+	public void HideStampCard() {
 		Menus.instance.stampCardMenu.menuBase.Deactivate();
 	}
 
-	private StampCardDescription FindStampCard(DateTime now)
-	{
+	private StampCardDescription FindStampCard(DateTime now) {
 		StampCardDescription anyMonth = null;
-		foreach (StampCardDescription stampCard in DescriptionDatabase.FindDescriptions<StampCardDescription>())
-		{
-			if (stampCard.month == now.Month)
-			{
+		foreach (StampCardDescription stampCard in DescriptionDatabase.FindDescriptions<StampCardDescription>()) {
+			if (stampCard.month == now.Month) {
 				return stampCard;
 			}
-			if (stampCard.month == 0)
-			{
+			if (stampCard.month == 0) {
 				anyMonth = stampCard;
 			}
 		}

@@ -1,12 +1,10 @@
 using UnityEngine;
 
-public class StampCardPanel : MenuElement
-{
+public class StampCardPanel : MenuElement {
 	public UILabel dayLabel;
 	public LevelUpRewardEntry[] rewardEntries;
 
-	public void Show(StampCardDescription stampCard, DailyRewardProgress progress)
-	{
+	public void Show(StampCardDescription stampCard, DailyRewardProgress progress) {
 		menuBase.Activate();
 
 		progress.Claim(DateTimeManager.instance.Now);
@@ -15,23 +13,19 @@ public class StampCardPanel : MenuElement
 
 		Loots loots = null;
 		StampCardRewardDescription reward = stampCard.GetRewardForDay(day);
-		if (reward != null && reward.lootable != null)
-		{
+		if (reward != null && reward.lootable != null) {
 			loots = reward.lootable.CreateLoots(new EarnEventSource(EarnEventSourceType.Others));
 		}
 
-		for (int i = 0; i < rewardEntries.Length; i++)
-		{
+		for (int i = 0; i < rewardEntries.Length; i++) {
 			bool hasReward = loots != null && i < loots.rewards.Count;
 			rewardEntries[i].gameObject.SetActive(hasReward);
-			if (hasReward)
-			{
+			if (hasReward) {
 				rewardEntries[i].SetLootReward(loots.rewards[i]);
 			}
 		}
 
-		if (loots != null)
-		{
+		if (loots != null) {
 			loots.AddToPlayer(MainController.instance.localPlayer);
 		}
 

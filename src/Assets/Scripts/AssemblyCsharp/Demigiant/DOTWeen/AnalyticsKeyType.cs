@@ -1,4 +1,4 @@
 public enum AnalyticsKeyType
 {
-	LocalyticsAPIKey
+    LocalyticsAPIKey
 }
