@@ -89,12 +89,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static void DeleteAll()
-		{
-			Prefs.Clear();
-			Save();
-		}
-
 		public static string GetString(string key)
 		{
 			return GetString(key, "");
@@ -110,38 +104,6 @@ namespace UnityEngine
 		{
 			Prefs[key] = value ?? "";
 			Save();
-		}
-
-		public static int GetInt(string key)
-		{
-			return GetInt(key, 0);
-		}
-
-		public static int GetInt(string key, int defaultValue)
-		{
-			int value;
-			return int.TryParse(GetString(key, null), out value) ? value : defaultValue;
-		}
-
-		public static void SetInt(string key, int value)
-		{
-			SetString(key, value.ToString());
-		}
-
-		public static float GetFloat(string key)
-		{
-			return GetFloat(key, 0f);
-		}
-
-		public static float GetFloat(string key, float defaultValue)
-		{
-			float value;
-			return float.TryParse(GetString(key, null), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value) ? value : defaultValue;
-		}
-
-		public static void SetFloat(string key, float value)
-		{
-			SetString(key, value.ToString("R", System.Globalization.CultureInfo.InvariantCulture));
 		}
 	}
 }
