@@ -25,12 +25,6 @@ namespace UnityEngine
 			set { go.name = value; }
 		}
 
-		public string tag
-		{
-			get { return go.tag; }
-			set { go.tag = value; }
-		}
-
 		public bool CompareTag(string tag)
 		{
 			return go.tag == tag;
@@ -82,11 +76,6 @@ namespace UnityEngine
 		public void SendMessage(string methodName, SendMessageOptions options)
 		{
 			go.SendMessage(methodName, null, options);
-		}
-
-		public void SendMessage(string methodName, object value, SendMessageOptions options)
-		{
-			go.SendMessage(methodName, value, options);
 		}
 
 		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)

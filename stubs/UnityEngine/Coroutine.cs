@@ -40,10 +40,5 @@ namespace UnityEngine
 		{
 			get { return done; }
 		}
-
-		public float progress
-		{
-			get { return done ? 1f : 0f; }
-		}
 	}
 }

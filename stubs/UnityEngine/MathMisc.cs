@@ -97,12 +97,5 @@ namespace UnityEngine
 		}
 
 		public static implicit operator int(LayerMask m) { return m.mask; }
-
-		public static implicit operator LayerMask(int i)
-		{
-			LayerMask m = new LayerMask();
-			m.mask = i;
-			return m;
-		}
 	}
 }

@@ -147,7 +147,6 @@ namespace UnityEngine.SocialPlatforms
 
 	public enum UserScope
 	{
-		Global,
 		FriendsOnly
 	}
 

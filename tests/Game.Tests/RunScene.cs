@@ -246,7 +246,7 @@ public static class RunScene
 		mainGame.playerLayer = 9;
 		mainGame.ragdollLayer = 10;
 		mainGame.noCollisionLayer = 12;
-		mainGame.trackSurfaceLayerMask = 1 << TrackLayer;
+		mainGame.trackSurfaceLayerMask.value = 1 << TrackLayer;
 
 		GameObject player = Child(root, "Player", typeof(CharacterController), typeof(Rigidbody), typeof(AudioSource), typeof(MonsterController),
 			typeof(GiantPowerup), typeof(FishMagnetPowerup), typeof(RocketPowerup), typeof(DoubleJumpPowerup), typeof(LessIciclePowerup),
