@@ -169,8 +169,6 @@ public class EconomyTests : EconomyScene
 		player.exp = 1500;
 		SelectionScreen();
 		menus.stampCardMenu = Menu<StampCardPanel>("StampCardMenu");
-		menus.stampCardMenu.dayEntryPrefab = Child(menus.stampCardMenu.gameObject, "Day");
-		Child(menus.stampCardMenu.dayEntryPrefab, "Stamp");
 		Open();
 		LevelUpMenu levelUp = menus.levelUpMenu;
 		Assert.True(levelUp.gameObject.activeSelf);
