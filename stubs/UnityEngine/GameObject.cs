@@ -94,6 +94,11 @@ namespace UnityEngine
 
 		public Component AddComponent(Type componentType)
 		{
+			if (componentType == typeof(MonoBehaviour))
+			{
+				Debug.LogError("AddComponent asking for invalid type MonoBehaviour");
+				return null;
+			}
 			Component c = (Component)Activator.CreateInstance(componentType, true);
 			c.go = this;
 			components.Add(c);

@@ -145,11 +145,15 @@ public class SocialTests : MenuScene
 		Engine.Step(1);
 
 		Request("r1", ann, 40002);
-		Request("r2", bob, 40001);
 		GiftManager.instance.CheckForGifts(main.facebookSocialPlatformManager, DateTimeManager.instance.Now);
 		Assert.True(GiftManager.instance.HasGifts(main.facebookSocialPlatformManager));
 		inbox.Show();
 		Engine.Step(1);
+		Assert.False(inbox.leftButton.activeSelf);
+		Request("r2", bob, 40001);
+		main.facebookSocialPlatformManager.LoadInbox();
+		inbox.Refresh();
+		Assert.True(inbox.leftButton.activeSelf);
 		Assert.Equal(2, inbox.friendEntryGrid.transform.childCount);
 		RewardEntry[] entries = inbox.rewardEntryGrid.GetComponentsInChildren<RewardEntry>();
 		Assert.Equal(new string[] { "1", "Gift", "1", "Request" }, new string[] { entries[0].amountLabel.text, entries[0].typeLabel.text, entries[1].amountLabel.text, entries[1].typeLabel.text });

@@ -100,6 +100,7 @@ public class InboxPanel : MenuElement
 		if (rewardCount == 0)
 		{
 			// none of the requests has rewards
+			leftButton.SetActive(true);
 			leftButtonLabel.text = Utils.LocalizationUtils.Get("IgnoreRequests");
 			rightButtonLabel.text = Utils.LocalizationUtils.Get("SendRequests");
 		}
@@ -111,6 +112,7 @@ public class InboxPanel : MenuElement
 		}
 		else
 		{
+			leftButton.SetActive(true);
 			leftButtonLabel.text = Utils.LocalizationUtils.Get("AcceptGifts");
 			rightButtonLabel.text = Utils.LocalizationUtils.Get("AcceptSend");
 		}
