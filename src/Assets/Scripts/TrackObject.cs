@@ -169,7 +169,7 @@ public class TrackObject
 		return dot >= 0.0f;
 	}
 
-	public bool IsPointABeforeBOnTrackPath(Vector3 pointA, Vector2 pointB)
+	public bool IsPointABeforeBOnTrackPath(Vector3 pointA, Vector3 pointB)
 	{
 		Vector3 start = GetStartWaypointPosition();
 		Vector3 end = GetEndWaypointPosition();

@@ -758,6 +758,7 @@ public class MonsterController : MonoBehaviour
 			// This powerup is not yet active, activate it now
 			RemoveActivePowerups(false);
 			ActivePowerup newActivePowerup = powerupDescription.CreateActivePowerup(this);
+			_cachedActivePowerups = null;
 			PowerupAnimation powerupAnimation = GameObjectUtils.InstantiateGameObject("Powerup/PowerupAnimation", MainGame.instance.dynamicUI).GetComponent<PowerupAnimation>();
 			powerupAnimation.SetPowerup(powerupDescription);
 			newActivePowerup.powerupStartAnimation = powerupAnimation;
