@@ -24,6 +24,7 @@ public class LevelUpMenu : MenuElement
 		LevelDescription levelDescription = MainController.instance.localPlayer.GetNextLevel();
 		levelLabel.text = levelDescription.level.ToString();
 
+		loots = null;
 		if (levelDescription.lootable != null)
 		{
 			loots = levelDescription.lootable.CreateLoots(new EarnEventSource(EarnEventSourceType.LevelUp));

@@ -11,7 +11,7 @@ public class AudioFadeIn : MonoBehaviour
 	
 	public void Start()
 	{
-		HOTween.To(this.fadeInAudioSource,
+		HOTween.From(this.fadeInAudioSource,
 				this.duration,
 				new TweenParms()
 						.Prop("volume",0f)

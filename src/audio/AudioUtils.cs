@@ -69,7 +69,7 @@ namespace Utils
         { 
          	if (!GetMute(channelType))
             {
-            	audioSource.PlayOneShot(audioClip);
+            	audioSource.PlayOneShot(audioClip, GetVolume(channelType));
             }
         }
         
@@ -206,11 +206,6 @@ namespace Utils
 		
 		public static void SetOtherVolumes(AudioClip exludeClip, float volume)
 		{
-			foreach (ChannelSettings channelSetting in channelSettings.Values)
-			{
-				channelSetting.volume = volume;
-			}
-
 			foreach (AudioSourceChannel audioIinterface in AudioSourceChannel.allChannels)
 			{
 				if (audioIinterface.audioSource.clip.Equals(exludeClip))
@@ -218,7 +213,7 @@ namespace Utils
 					continue;
 				}
 
-				audioIinterface.SetVolume(channelSettings[audioIinterface.channelType].volume);
+				audioIinterface.SetVolume(channelSettings[audioIinterface.channelType].volume * volume);
 			}
 		}
 	}

@@ -105,7 +105,7 @@ public class BgMusicZoneManager : SingletonBehaviour
 		HOTween.To(bgAudioSource,
 				   1.0f,
 				   new TweenParms()
-						.Prop("volume",1f)
+						.Prop("volume",AudioUtils.GetVolume(AudioChannelType.Music))
 						.Ease(EaseType.Linear));
 	}
 

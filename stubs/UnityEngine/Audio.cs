@@ -53,6 +53,10 @@ namespace UnityEngine
 		{
 		}
 
+		public void PlayOneShot(AudioClip clip, float volumeScale)
+		{
+		}
+
 		public void Pause()
 		{
 			paused = playing;

@@ -60,6 +60,7 @@ public abstract class GameTest : IDisposable
 		typeof(TwitterAndroid).GetField("loggedIn", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 		FacebookAccess.Logout();
 		MainGame.preselectedPowerups.Clear();
+		Utils.AudioUtils.channelSettings.Clear();
 		ReviewAppPopup.toShow = false;
 	}
 

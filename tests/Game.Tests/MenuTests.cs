@@ -193,4 +193,40 @@ public class MenuTests : MenuScene
 		Assert.False(open.gotoMenu.gameObject.activeSelf);
 		Assert.True(ui.defaultMenu.gameObject.activeSelf);
 	}
+
+	[Fact]
+	public void ZoneMusicAndSoundsKeepTheChannelVolumesAndAFadeInRisesToTheSourceVolume()
+	{
+		Boot();
+		Find<DebugEntryDescription>(250008).Start();
+		GameObject music = Root("Music");
+		BgMusicZoneManager manager = music.AddComponent<BgMusicZoneManager>();
+		BgMusicZone zone = Add<BgMusicZone>(music, "Zone");
+		zone.bgAudioClips = new AudioClip[] { new AudioClip() };
+		music.SetActive(true);
+		zone.SendMessage("OnTriggerEnter");
+		Engine.Step(60);
+		AudioSource musicSource = manager.GetComponent<AudioSource>();
+		Assert.Equal(0f, musicSource.volume);
+
+		GameObject sound = Root("Sound");
+		PlaySoundOnEnable scaled = sound.AddComponent<PlaySoundOnEnable>();
+		scaled.audioClip = new AudioClip();
+		scaled.channelType = AudioChannelType.UI_Menu;
+		scaled.scaleOthers = true;
+		sound.SetActive(true);
+		Assert.Equal(0f, musicSource.volume);
+		Engine.Step(2);
+		Assert.Equal(0f, Utils.AudioUtils.GetVolume(AudioChannelType.Music));
+
+		GameObject fade = Root("FadeIn");
+		AudioSource fadeSource = fade.AddComponent<AudioSource>();
+		fadeSource.volume = 0.8f;
+		fade.AddComponent<AudioFadeIn>().fadeInAudioSource = fadeSource;
+		fade.SetActive(true);
+		Engine.Step(2);
+		Assert.InRange(fadeSource.volume, 0f, 0.1f);
+		Engine.Step(40);
+		Assert.Equal(0.8f, fadeSource.volume);
+	}
 }

@@ -201,6 +201,7 @@ public class PowerupShopButton : MenuElement
             {
                 MainController.instance.localPlayer.RefundItem(this.ownedPowerupItem);
                 this.RefreshOwnedPowerupItem();
+                this.purchased = false;
             }
 
             MainGame.preselectedPowerups.Remove(this.powerupDescription);
