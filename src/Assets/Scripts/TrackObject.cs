@@ -177,7 +177,7 @@ public class TrackObject
 		float tA = MathUtils.GetTOnLine(end, start, pointA);
 		float tB = MathUtils.GetTOnLine(end, start, pointB);
 
-		return tA < tB;
+		return tA > tB;
 	}
 
 	public virtual Vector3 GetClosestPointOnTrackPath(Vector3 point)
