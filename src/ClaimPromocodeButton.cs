@@ -66,8 +66,10 @@ public class ClaimPromocodeButton : MenuElement
 			{
 				ParseResponse(promocode, www.text, nonce);
 				success = true;
+				www.Dispose();
 				break;
 			}
+			www.Dispose();
 		}
 
 		if (!success)

@@ -22,4 +22,14 @@ public class StartTests : GameTest
 		Assert.Single(Object.FindObjectsOfType(typeof(AdProviderManager)));
 		Assert.DoesNotContain("Exception", log.ToString());
 	}
+
+	[Fact]
+	public void TheInterstitialPreloadedAtStartIsShownWhenAskedForAgainWithShowAfterPreload()
+	{
+		Boot();
+		Assert.True(InterstitialAdManager.IsReadyToShow());
+		Assert.DoesNotContain("interstitial shown", log.ToString());
+		InterstitialAdManager.PreloadInterstitialAd(10001, true);
+		Assert.Contains("interstitial shown", log.ToString());
+	}
 }

@@ -28,12 +28,14 @@ public class NewUserPromotionLogo : MonoBehaviour {
             scale.x = scale.z * aspectRatio;
             gameObject.transform.localScale = scale;
         }
+        www.Dispose();
     }
 
     private void OnDestroy()
     {
         if (logoMaterial != null)
         {
+            Destroy(logoMaterial.mainTexture);
             Destroy(logoMaterial);
         }
     }

@@ -89,7 +89,7 @@ public class SendRequestsPanel : MenuElement
 		
 		MainController.instance.localPlayer.giftHistory.Update(DateTimeManager.instance.Now);
 		
-		List<GameUser> suggestedRecipients = GiftManager.instance.GetSuggestedRecipients(40001, AMOUNT_APP_USERS, AMOUNT_NON_APP_USERS);
+		List<GameUser> suggestedRecipients = GiftManager.instance.GetSuggestedRecipients(itemId, AMOUNT_APP_USERS, AMOUNT_NON_APP_USERS);
 
         friendEntries = new List<SelectFriendEntry>();
         int index = 0;
@@ -128,6 +128,10 @@ public class SendRequestsPanel : MenuElement
 
     private void OnDisable()
     {
+        if (socialPlatformManager != null)
+        {
+            socialPlatformManager.friendsLoadedEvent -= OnFriendsLoaded;
+        }
         if (friendGrid != null)
         {
             Utils.GameObjectUtils.DestroyAllChildren(friendGrid.transform);
