@@ -125,6 +125,7 @@ public class MenuTests : MenuScene
 		Assert.False(settings.gameObject.activeSelf);
 		Assert.True(options.gameObject.activeSelf);
 
+		Prefs.SetValue("AdConfigXmlCached", (string)null);
 		Engine.Quit();
 		Reboot();
 		Assert.False(Prefs.GetBool("tutorial", true));

@@ -117,6 +117,10 @@ public static class Prefs {
 	}
 
 	public static void SetValue(string key, string value) {
+		if (value == null) {
+			values.Remove(key);
+			return;
+		}
 		values[key] = value;
 	}
 

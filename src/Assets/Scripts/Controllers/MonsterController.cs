@@ -415,7 +415,7 @@ public class MonsterController : MonoBehaviour
 				PlayAnimation("PenguinRun");
 			}
 		}
-		else if (controller.velocity.y <= 0)
+		else if (controller.velocity.y > 0)
 		{
 			PlayAnimation("jump");
 		}

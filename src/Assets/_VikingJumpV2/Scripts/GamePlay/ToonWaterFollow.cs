@@ -52,7 +52,7 @@ public class ToonWaterFollow : MonoBehaviour
 		this.thisTransform.position = new Vector3(
 			MathUtils.SnapToValue(target.position.x - planeScale.x/2f + (planeScale.x / 2f) * targetForward.x, this.planeSegmentWidth.x), 
 			this.thisTransform.position.y, 
-			MathUtils.SnapToValue(target.position.z - planeScale.x/2f + (planeScale.x / 2f) * targetForward.z, this.planeSegmentWidth.y));
+			MathUtils.SnapToValue(target.position.z - planeScale.z/2f + (planeScale.z / 2f) * targetForward.z, this.planeSegmentWidth.y));
 
 		Vector3 position = this.thisTransform.position;
 		material.mainTextureOffset = new Vector2(
