@@ -26,7 +26,13 @@ public static class Program
 			switch (words[0])
 			{
 			case "frames":
-				Engine.Step(words.Length > 1 ? int.Parse(words[1]) : 1);
+				int count = 1;
+				if (words.Length > 1 && !int.TryParse(words[1], NumberStyles.Integer, CultureInfo.InvariantCulture, out count))
+				{
+					System.Console.WriteLine("> not a number " + words[1]);
+					break;
+				}
+				Engine.Step(count);
 				break;
 			case "send":
 				GameObject target = words.Length > 2 ? GameObject.Find(words[1]) : null;

@@ -208,7 +208,7 @@ namespace Utils
 		{
 			foreach (AudioSourceChannel audioIinterface in AudioSourceChannel.allChannels)
 			{
-				if (audioIinterface.audioSource.clip.Equals(exludeClip))
+				if (audioIinterface.audioSource.clip == exludeClip)
 				{
 					continue;
 				}

@@ -92,6 +92,12 @@ public class BgMusicZoneManager : SingletonBehaviour
 	{
         AudioClip audioClip = overrideMusic;
 
+        if (audioClip == null && musicPlayingZone == null)
+        {
+            bgAudioSource.Stop();
+            return;
+        }
+
         if (audioClip == null)
         {
             audioClip = musicPlayingZone.GetMusicAudioClip();

@@ -16,7 +16,7 @@ public class QueuedAudioClips : MonoBehaviour
 	
 	private IEnumerator WaitToPlayNextAudio()
 	{	
-		if (audioSource.clip != null)
+		if (audioSource != null && audioSource.clip != null)
 		{
 			yield return StartCoroutine(AudioUtils.WaitForAudioSourceToStop(audioSource));
 		}

@@ -7,6 +7,7 @@ public class ShareMenu : MenuElement
     public UnityEngine.Texture2D screenshotTexture;
     public Renderer screenshotRenderer;
     private Vector3 originalScale;
+    private Vector3 originalPosition;
 
     public GameOverMenu gameOverMenu { get; private set; }
 
@@ -21,6 +22,7 @@ public class ShareMenu : MenuElement
         if (originalScale.Equals(Vector3.zero))
         {
             originalScale = screenshotRenderer.transform.localScale;
+            originalPosition = screenshotRenderer.transform.localPosition;
         }
         screenshotTexture = texture;
         screenshotRenderer.material.mainTexture = texture;
@@ -31,7 +33,7 @@ public class ShareMenu : MenuElement
     private void ScaleToFitTextureAspectRatio(Transform transformToScale, Texture texture)
     {
         Vector3 scale = originalScale;
-        Vector3 position = transformToScale.localPosition;
+        Vector3 position = originalPosition;
         if (texture.height > texture.width)
         {
             scale.x = originalScale.z * texture.width / texture.height;

@@ -44,6 +44,7 @@ public class FreeOfferEntry : MenuElement {
 
 	private void OnClick() {
 		if (freeOfferItem.claiming == false) {
+			freeOfferItem.ClaimedEvent -= OnClaimedEvent;
 			freeOfferItem.ClaimedEvent += OnClaimedEvent;
 			freeOfferItem.OpenFreeOffer();
 

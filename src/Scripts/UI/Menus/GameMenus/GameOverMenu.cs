@@ -123,7 +123,7 @@ public class GameOverMenu : MonoBehaviour {
         MainController.instance.platform.ShowNativeAlert(null, LocalizationUtils.Get("ScreenshotSavedToPhotoAlbum"), new string[] { LocalizationUtils.Get("OK") });
     }
 
-    void Destroy() {
+    void OnDestroy() {
         if (renderedTexture != null) {
             Destroy(renderedTexture);
             renderedTexture = null;

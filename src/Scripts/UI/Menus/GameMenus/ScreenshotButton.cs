@@ -37,6 +37,9 @@ public class ScreenshotButton : MenuElement {
         if (gameOverMenu != null) {
             ShareSheet.shareItems(new string[] { gameOverMenu.screenshotPath, CreateDefaultCaption() + " " + LocalizationUtils.Get("FacebookPostAttachedURL") }, new string[] { "com.apple.UIKit.activity.PostToFacebook" });
             enabled = true;
+            if (buttonSound != null) {
+                buttonSound.enabled = true;
+            }
         }
     }
     
