@@ -62,6 +62,8 @@ public abstract class GameTest : IDisposable
 		MainGame.preselectedPowerups.Clear();
 		Utils.AudioUtils.channelSettings.Clear();
 		ReviewAppPopup.toShow = false;
+		typeof(InterstitialAdManager).GetMethod("Reset", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+		InterstitialAdManager.SetLastDisplayTime(DateTime.MinValue);
 	}
 
 	protected MainController Boot()
