@@ -34,10 +34,8 @@ public class PenguinDatabase
 	
 	public static PenguinDescription FindPenguinDescription<T>()
 	{
-		PenguinDescription penguinDescription = penguinDescriptions.Find(delegate(PenguinDescription arg) {
+		return penguinDescriptions.Find(delegate(PenguinDescription arg) {
 			return arg is T;
 		});
-		
-		return penguinDescription;
 	}
 }
