@@ -37,9 +37,9 @@ public class QuestTimeEveryDayDescription : QuestTimeDescription
 	}
 
 	public override DateTime GetEndDateTimeFromStartTime(DateTime startTime) {
-		int minutesToAdd = (endHour - hour) * 60 + (endMinute - minute);
+		int minutesToAdd = (endHour - hour) * Utils.TimeUtils.MINUTES_IN_HOUR + (endMinute - minute);
 		if (minutesToAdd <= 0) {
-			minutesToAdd += 1440;
+			minutesToAdd += Utils.TimeUtils.MINUTES_IN_DAY;
 		}
 		return startTime.AddMinutes(minutesToAdd);
 	}

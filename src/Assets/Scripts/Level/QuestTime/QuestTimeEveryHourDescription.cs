@@ -35,7 +35,7 @@ public class QuestTimeEveryHourDescription : QuestTimeDescription
 	public override DateTime GetEndDateTimeFromStartTime(DateTime startTime) {
 		int minutesToAdd = endMinute - minute;
 		if (minutesToAdd <= 0) {
-			minutesToAdd += 60;
+			minutesToAdd += Utils.TimeUtils.MINUTES_IN_HOUR;
 		}
 		return startTime.AddMinutes(minutesToAdd);
 	}

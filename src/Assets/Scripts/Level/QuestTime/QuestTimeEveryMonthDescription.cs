@@ -44,7 +44,7 @@ public class QuestTimeEveryMonthDescription : QuestTimeDescription
 	}
 
 	public override DateTime GetEndDateTimeFromStartTime(DateTime startTime) {
-		int minutesToAdd = (endDay - day) * 1440 + (endHour - hour) * 60 + (endMinute - minute);
+		int minutesToAdd = (endDay - day) * Utils.TimeUtils.MINUTES_IN_DAY + (endHour - hour) * Utils.TimeUtils.MINUTES_IN_HOUR + (endMinute - minute);
 		if (minutesToAdd <= 0) {
 			startTime = startTime.AddMonths(1);
 		}

@@ -53,12 +53,12 @@ public class QuestTimeEveryWeekDescription : QuestTimeDescription
 	public override DateTime GetEndDateTimeFromStartTime(DateTime startTime) {
 		int daysToAdd = 0;
 		if (IsEndTimeInNextWeek()) {
-			daysToAdd = (this.endWeekDay + 7 - this.weekDay) * 1440;
+			daysToAdd = (this.endWeekDay + 7 - this.weekDay) * TimeUtils.MINUTES_IN_DAY;
 		}
 		else {
-			daysToAdd = (this.endWeekDay - this.weekDay) * 1440;
+			daysToAdd = (this.endWeekDay - this.weekDay) * TimeUtils.MINUTES_IN_DAY;
 		}
-		float hoursToAdd = ((this.endHour - this.hour) * 60 + (this.endMinute - this.minute));
+		float hoursToAdd = ((this.endHour - this.hour) * TimeUtils.MINUTES_IN_HOUR + (this.endMinute - this.minute));
 		return startTime.AddMinutes(daysToAdd + hoursToAdd);
 	}
 	

@@ -55,7 +55,7 @@ public class QuestTimeEveryYearDescription : QuestTimeDescription
 		if (IsEndTimeInNextYear()) {
 			startTime = startTime.AddYears(1);
 		}
-		return startTime.AddMonths(endMonth - month).AddMinutes((endDay - day) * 1440 + (endHour - hour) * 60 +  (endMinute - minute));
+		return startTime.AddMonths(endMonth - month).AddMinutes((endDay - day) * Utils.TimeUtils.MINUTES_IN_DAY + (endHour - hour) * Utils.TimeUtils.MINUTES_IN_HOUR +  (endMinute - minute));
 	}
 
 	private bool IsEndTimeInNextYear() {
