@@ -20,7 +20,7 @@ public class BradevioGiftLogic : GiftLogic {
 		{
 			if (reward is LootFriendEnergyReward)
 			{
-				if (MainController.instance.localPlayer.friendEnergy + totalEnergy.amount < 6)
+				if (MainController.instance.localPlayer.friendEnergy + totalEnergy.amount < BradevioGameConstants.MAX_FRIEND_ENERGY)
 				{
 					totalEnergy.amount += reward.GetCount();
 				}
