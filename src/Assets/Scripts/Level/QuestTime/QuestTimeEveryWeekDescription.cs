@@ -51,15 +51,15 @@ public class QuestTimeEveryWeekDescription : QuestTimeDescription
 	}
 	
 	public override DateTime GetEndDateTimeFromStartTime(DateTime startTime) {
-		int daysToAdd = 0;
+		int dayMinutesToAdd = 0;
 		if (IsEndTimeInNextWeek()) {
-			daysToAdd = (this.endWeekDay + 7 - this.weekDay) * TimeUtils.MINUTES_IN_DAY;
+			dayMinutesToAdd = (this.endWeekDay + 7 - this.weekDay) * TimeUtils.MINUTES_IN_DAY;
 		}
 		else {
-			daysToAdd = (this.endWeekDay - this.weekDay) * TimeUtils.MINUTES_IN_DAY;
+			dayMinutesToAdd = (this.endWeekDay - this.weekDay) * TimeUtils.MINUTES_IN_DAY;
 		}
-		float hoursToAdd = ((this.endHour - this.hour) * TimeUtils.MINUTES_IN_HOUR + (this.endMinute - this.minute));
-		return startTime.AddMinutes(daysToAdd + hoursToAdd);
+		float timeMinutesToAdd = ((this.endHour - this.hour) * TimeUtils.MINUTES_IN_HOUR + (this.endMinute - this.minute));
+		return startTime.AddMinutes(dayMinutesToAdd + timeMinutesToAdd);
 	}
 	
 	private bool IsEndTimeInNextWeek() {
