@@ -31,9 +31,9 @@ public class QuestTimeGroupDescription : Description
 
 	public TimeFrame GetActiveTimeFrame(DateTime now) {
 		foreach (QuestTimeDescription questTimeDescription in questTimes) {
-			TimeFrame to = questTimeDescription.GetTimeFrame(now);
-			if (to.IsWithinTimeFrame(now)) {
-				return to;
+			TimeFrame timeFrame = questTimeDescription.GetTimeFrame(now);
+			if (timeFrame.IsWithinTimeFrame(now)) {
+				return timeFrame;
 			}
 		}
 		return null;
