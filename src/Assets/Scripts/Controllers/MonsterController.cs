@@ -561,12 +561,12 @@ public class MonsterController : MonoBehaviour
 		float vertical = 0f;
 		if (Time.time - prevVerticalInputTime >= 0.2f)
 		{
-			float telsaVertical = Input.GetAxisRaw("Vertical");
+			float rawVertical = Input.GetAxisRaw("Vertical");
 			if (prevVerticalInput == 0)
 			{
-				vertical = telsaVertical;
+				vertical = rawVertical;
 			}
-			prevVerticalInput = telsaVertical;
+			prevVerticalInput = rawVertical;
 			if (tapped)
 			{
 				vertical = 1;
