@@ -85,7 +85,7 @@ public class ClaimPromocodeButton : MenuElement
 		byte[] bytes = new byte[4];
 		RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider();
 		rng.GetBytes(bytes);
-		return (int)(BitConverter.ToUInt32(bytes, 0) % (uint)int.MaxValue);
+		return (int)(BitConverter.ToUInt32(bytes, 0) % int.MaxValue);
 	}
 
 	private void ParseResponse(string promocode, string response, string nonce)

@@ -22,7 +22,7 @@ public class RocketStatUpgradeDescription : StatUpgradeDescription {
 	}
 
 	public override float ModifyValue(float value) {
-		return value + (float)distance;
+		return value + distance;
 	}
 
 	public override void Merge(StatUpgradeDescription statUpgradeDescription) {

@@ -40,7 +40,7 @@ public class LevelMeter : MonoBehaviour
 		float num2 = 0f;
 		if (num > 0f)
 		{
-			num2 = Mathf.Clamp01((float)(exp - level.exp) / num);
+			num2 = Mathf.Clamp01((exp - level.exp) / num);
 		}
 		this.loadingBar.SetProgress(num2, true);
 		this.label.text = level.level.ToString();
