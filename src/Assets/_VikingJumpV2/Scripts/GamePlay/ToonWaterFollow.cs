@@ -21,7 +21,7 @@ public class ToonWaterFollow : MonoBehaviour
 	public void Start () 
 	{
 		Material material = this.renderer.sharedMaterial;
-		if ((bool)material)
+		if (material)
 		{
 			this.texturePositionScale = new Vector2(
 				material.mainTextureScale.x / this.thisTransform.localScale.x,
@@ -36,7 +36,7 @@ public class ToonWaterFollow : MonoBehaviour
 	{
 		Material material = this.renderer.sharedMaterial;
 		
-		if (!(bool)material) 
+		if (!material) 
 			return;
 		
 		Vector3 planeScale = this.thisTransform.localScale;

@@ -6,12 +6,12 @@ public class WaterWave : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		if (!(bool)this.renderer)
+		if (!this.renderer)
 			return;
 
 		Material material = this.renderer.sharedMaterial;
 		
-		if (!(bool)material) 
+		if (!material) 
 			return;
 		
 		Vector4 waveSpeed = material.GetVector("WaveSpeed");
