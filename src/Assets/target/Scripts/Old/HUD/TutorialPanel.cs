@@ -13,10 +13,9 @@ public class TutorialPanel : MonoBehaviour
 	public void StartTutorial(string text, string iconName)
 	{
 		base.gameObject.SetActive(true);
-		GameObject[] array = this.toHide;
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < this.toHide.Length; i++)
 		{
-			GameObject gameObject = array[i];
+			GameObject gameObject = this.toHide[i];
 			if (gameObject.activeSelf)
 			{
 				gameObject.SetActive(false);
@@ -29,10 +28,9 @@ public class TutorialPanel : MonoBehaviour
 	public void FinishAll()
 	{
 		base.gameObject.SetActive(false);
-		GameObject[] array = this.toHide;
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < this.toHide.Length; i++)
 		{
-			GameObject gameObject = array[i];
+			GameObject gameObject = this.toHide[i];
 			if (!gameObject.activeSelf)
 			{
 				gameObject.SetActive(true);
