@@ -21,7 +21,7 @@ public class FriendEnergyLabel : MonoBehaviour
 
 	private void Refresh()
 	{
-		label.text = MainController.instance.localPlayer.friendEnergy + "/" + 6;
+		label.text = MainController.instance.localPlayer.friendEnergy + "/" + BradevioGameConstants.MAX_FRIEND_ENERGY;
 	}
 
 	public void OnDestroy()
