@@ -44,9 +44,9 @@ public class FriendScoreMarker : MonoBehaviour
 			if (this._sortedFriends == null)
 			{
 				this.currentSocialPlatformManager = selectedSocialPlatformManager;
-				List<GameUser> list = new List<GameUser>(this.currentSocialPlatformManager.localGameUser.friends);
-				list.Add(this.currentSocialPlatformManager.localGameUser);
-				this._sortedFriends = list.ToArray();
+				List<GameUser> gameUsers = new List<GameUser>(this.currentSocialPlatformManager.localGameUser.friends);
+				gameUsers.Add(this.currentSocialPlatformManager.localGameUser);
+				this._sortedFriends = gameUsers.ToArray();
 				Array.Sort<GameUser>(this._sortedFriends, (GameUser x, GameUser y) => ArrayUtils.ComparerLowToHigh(x.GetHighScore(LeaderboardDescription.global), y.GetHighScore(LeaderboardDescription.global)));
 			}
 			return this._sortedFriends;
@@ -55,12 +55,12 @@ public class FriendScoreMarker : MonoBehaviour
 	
 	private SocialPlatformManager GetSelectedSocialPlatformManager()
 	{
-		string text = PrefUtils.GetGroupOption("friendmarker", null);
-		if (text == null && MainController.instance.facebookSocialPlatformManager != null && MainController.instance.facebookSocialPlatformManager.localGameUser.friends.Count > 0)
+		string friendMarker = PrefUtils.GetGroupOption("friendmarker", null);
+		if (friendMarker == null && MainController.instance.facebookSocialPlatformManager != null && MainController.instance.facebookSocialPlatformManager.localGameUser.friends.Count > 0)
 		{
-			text = "facebook";
+			friendMarker = "facebook";
 		}
-		if (text == "facebook")
+		if (friendMarker == "facebook")
 		{
 			return MainController.instance.facebookSocialPlatformManager;
 		}
@@ -137,25 +137,25 @@ public class FriendScoreMarker : MonoBehaviour
 	
 	public GameUser GetNextValidGameUser(bool includePlayer)
 	{
-		int num = 0;
+		int index = 0;
 		if (this.gameUser != null)
 		{
-			num = Array.IndexOf<GameUser>(this.sortedFriends, this.gameUser);
+			index = Array.IndexOf<GameUser>(this.sortedFriends, this.gameUser);
 		}
-		float num2 = 0f;
+		float score = 0f;
 		if (MainGame.instance != null)
 		{
-			num2 = MainGame.instance.score;
+			score = MainGame.instance.score;
 		}
-		while (num < this.sortedFriends.Length)
+		while (index < this.sortedFriends.Length)
 		{
-			GameUser gameUser = this.sortedFriends[num];
-			float num3 = gameUser.GetHighScore(LeaderboardDescription.global);
-			if (num3 >= 500f && num3 >= num2 + 50f && (includePlayer || !(gameUser == this.currentSocialPlatformManager.localGameUser)))
+			GameUser gameUser = this.sortedFriends[index];
+			float highScore = gameUser.GetHighScore(LeaderboardDescription.global);
+			if (highScore >= 500f && highScore >= score + 50f && (includePlayer || !(gameUser == this.currentSocialPlatformManager.localGameUser)))
 			{
 				return gameUser;
 			}
-			num++;
+			index++;
 		}
 		return null;
 	}
