@@ -36,13 +36,13 @@ public class LevelMeter : MonoBehaviour
 			this.loadingBar.SetProgress(0f, false);
 		}
 		LevelDescription nextLevel = LevelDatabase.GetNextLevel(level);
-		float num = nextLevel.exp - level.exp;
-		float num2 = 0f;
-		if (num > 0f)
+		float levelExp = nextLevel.exp - level.exp;
+		float progress = 0f;
+		if (levelExp > 0f)
 		{
-			num2 = Mathf.Clamp01((exp - level.exp) / num);
+			progress = Mathf.Clamp01((exp - level.exp) / levelExp);
 		}
-		this.loadingBar.SetProgress(num2, true);
+		this.loadingBar.SetProgress(progress, true);
 		this.label.text = level.level.ToString();
 	}
 	
