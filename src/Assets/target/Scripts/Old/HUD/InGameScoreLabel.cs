@@ -21,10 +21,10 @@ public class InGameScoreLabel : MonoBehaviour
 	
 	private void SetScore(float score, bool force)
 	{
-		int num = Mathf.FloorToInt(score);
-		if (this.currentScore != num || force)
+		int newScore = Mathf.FloorToInt(score);
+		if (this.currentScore != newScore || force)
 		{
-			this.currentScore = num;
+			this.currentScore = newScore;
 			this.label.text = this.currentScore.ToString();
 		}
 	}
