@@ -153,8 +153,8 @@ public class PenguinItem : BaseItem
 		{
 			int energyToRegen =  penguinDescription.maxEnergy - energy;
 			float secondsToRegen = energyToRegen * 600.0f;
-			DateTime regenTimeSpan = energyRegenStartTime.AddSeconds(secondsToRegen);
-			return (float)(regenTimeSpan - now).TotalSeconds;
+			DateTime fullRegenTime = energyRegenStartTime.AddSeconds(secondsToRegen);
+			return (float)(fullRegenTime - now).TotalSeconds;
 		}
 		
 		return 0.0f;
