@@ -1,0 +1,4 @@
+public abstract class PickupDescription : Description {
+	public PickupDescription() : base() {}
+	public abstract GamePickupDescription GetGamePickup();
+}

@@ -1,0 +1,3 @@
+public abstract class PickupModifier {		
+	public abstract UnityEngine.GameObject ModifyPickup(UnityEngine.GameObject pickup);
+}
