@@ -1,0 +1,7 @@
+public class CloseStampCardButton : MenuElement
+{
+    private void OnClick()
+    {
+        StampCardManager.instance.HideStampCard();
+    }
+}

@@ -1,0 +1,7 @@
+public class SetAppReviewedButton : MenuElement
+{
+    private void OnClick()
+    {
+        Prefs.SetValue("AppReviewed", true);
+    }
+}
