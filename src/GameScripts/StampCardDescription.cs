@@ -1,35 +1,6 @@
 using System.Collections.Generic;
 using System.Xml.Linq;
 
-public class ReviewAppPopup : MenuElement
-{
-    public static bool toShow = false;
-
-    public bool ShouldShow()
-    {
-        return toShow && !Prefs.GetBool("AppReviewed") && MainController.instance.localPlayer.level.level >= 2;
-    }
-
-    private void OnEnable()
-    {
-        toShow = false;
-    }
-}
-public class SetAppReviewedButton : MenuElement
-{
-    private void OnClick()
-    {
-        Prefs.SetValue("AppReviewed", true);
-    }
-}
-public class CloseStampCardButton : MenuElement
-{
-    private void OnClick()
-    {
-        StampCardManager.instance.HideStampCard();
-    }
-}
-
 public class StampCardDescription : Description
 {
     public int month { get; private set; }
