@@ -58,7 +58,7 @@ public class ChallengeTaskMenuEntry : MonoBehaviour
         this.challengeItem = challengeItem;
         descriptionLabel.text = Utils.LocalizationUtils.Get(challengeTask.description.name);
 
-        progressBar.SetProgress(Mathf.Min(1, (float)challengeTask.GetCurrentValue() / (float)challengeTask.GetMaxValue()), false);
+        progressBar.SetProgress(Mathf.Min(1, (float)challengeTask.GetCurrentValue() / challengeTask.GetMaxValue()), false);
 
         RefreshReward();
         RefreshLetterTaskUI();

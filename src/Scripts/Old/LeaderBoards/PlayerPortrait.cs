@@ -40,7 +40,7 @@ public class PlayerPortrait : MonoBehaviour
 		if (texture != null && texture.width > 1 && texture.height > 1)
 		{
 			this.uiTexture.mainTexture = texture;
-			float num = (float)texture.width / (float)texture.height;
+			float num = (float)texture.width / texture.height;
 			Vector3 localScale = base.gameObject.transform.localScale;
 			localScale.x = localScale.y * num;
 			base.gameObject.transform.localScale = localScale;
