@@ -849,9 +849,7 @@ public class MainGame : SingletonBehaviour
 
 	public void ResetPlayerPositionAtCurrentTrack(Vector3 offset)
 	{
-        DirectionalPoint3 startPoint = currentTrackSection.startPoint;
-        Vector3 newPlayerPosition = startPoint.position;
-        ResetPlayerPosition(newPlayerPosition + offset);
+        ResetPlayerPosition(currentTrackSection.startPoint.position + offset);
 	}
 	
 	public void ResetPlayerPosition(Vector3 position)
