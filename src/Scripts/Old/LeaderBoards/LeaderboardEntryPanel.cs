@@ -74,7 +74,7 @@ public class LeaderboardEntryPanel : MonoBehaviour
 	{
 		if (this.IsReady())
 		{
-			if (DateTimeManager.instance.Now.Subtract(this.lastCheckTime).TotalSeconds > 300.0)
+			if (DateTimeManager.instance.Now.Subtract(this.lastCheckTime).TotalSeconds > MIN_SECONDS_BETWEEN_CHECKS)
 			{
 				this.lastCheckTime = DateTimeManager.instance.Now;
 				this.socialPlatformManager.leaderboardLoadedEvent += new Action<SocialPlatformManager, LeaderboardDescription, bool>(this.OnLeaderboardLoaded);
@@ -180,7 +180,7 @@ public class LeaderboardEntryPanel : MonoBehaviour
 				num++;
 			}
 		}
-		int num2 = Mathf.Max(5, 10 - num + 1);
+		int num2 = Mathf.Max(MIN_NON_PLAYERS, RANK_SLOTS - num + 1);
 		num2 = Mathf.Min(num2, list2.Count);
 		for (int i = 0; i < num2; i++)
 		{
