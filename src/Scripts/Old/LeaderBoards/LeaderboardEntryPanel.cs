@@ -158,46 +158,46 @@ public class LeaderboardEntryPanel : MonoBehaviour
 		}
 		GameObjectUtils.DestroyAllChildrenImmediate(this.leaderboardEntryGrid.transform);
 		MainController.instance.localPlayer.giftHistory.Update(DateTimeManager.instance.Now);
-		List<GameUser> list = new List<GameUser>();
-		list.Add(this.socialPlatformManager.localGameUser);
-		list.AddRange(this.socialPlatformManager.localGameUser.friends);
-		list.Sort((GameUser x, GameUser y) => ArrayUtils.ComparerHighToLow(x.GetHighScore(this.leaderboardDescription), y.GetHighScore(this.leaderboardDescription)));
-		List<GameUser> list2 = new List<GameUser>();
-		int num = 1;
-		foreach (GameUser current in list)
+		List<GameUser> gameUsers = new List<GameUser>();
+		gameUsers.Add(this.socialPlatformManager.localGameUser);
+		gameUsers.AddRange(this.socialPlatformManager.localGameUser.friends);
+		gameUsers.Sort((GameUser x, GameUser y) => ArrayUtils.ComparerHighToLow(x.GetHighScore(this.leaderboardDescription), y.GetHighScore(this.leaderboardDescription)));
+		List<GameUser> nonPlayers = new List<GameUser>();
+		int rank = 1;
+		foreach (GameUser gameUser in gameUsers)
 		{
-			if (!current.isAppUser)
+			if (!gameUser.isAppUser)
 			{
-				list2.Add(current);
+				nonPlayers.Add(gameUser);
 			}
 			else
 			{
-				if (current.GetHighScore(this.leaderboardDescription) == 0f)
+				if (gameUser.GetHighScore(this.leaderboardDescription) == 0f)
 				{
 					continue;
 				}
-				this.AddEntry(current, num);
-				num++;
+				this.AddEntry(gameUser, rank);
+				rank++;
 			}
 		}
-		int num2 = Mathf.Max(MIN_NON_PLAYERS, RANK_SLOTS - num + 1);
-		num2 = Mathf.Min(num2, list2.Count);
-		for (int i = 0; i < num2; i++)
+		int nonPlayerCount = Mathf.Max(MIN_NON_PLAYERS, RANK_SLOTS - rank + 1);
+		nonPlayerCount = Mathf.Min(nonPlayerCount, nonPlayers.Count);
+		for (int i = 0; i < nonPlayerCount; i++)
 		{
-			GameUser item = RandomUtils.PickRandomFromArray<GameUser>(list2);
-			list2.Remove(item);
-			this.AddEntry(item, num);
-			num++;
+			GameUser nonPlayer = RandomUtils.PickRandomFromArray<GameUser>(nonPlayers);
+			nonPlayers.Remove(nonPlayer);
+			this.AddEntry(nonPlayer, rank);
+			rank++;
 		}
 		this.ResetPosition();
 	}
 	
 	private void AddEntry(GameUser gameUser, int rank)
 	{
-		GameObject gameObject = GameObjectUtils.InstantiateGameObject(this.leaderboardEntryPrefab, this.leaderboardEntryGrid.transform);
-		gameObject.name = rank.ToString();
-		LeaderboardEntry component = gameObject.GetComponent<LeaderboardEntry>();
-		component.Init(this.leaderboardDescription, gameUser, rank, gameUser == this.socialPlatformManager.localGameUser);
+		GameObject entryObject = GameObjectUtils.InstantiateGameObject(this.leaderboardEntryPrefab, this.leaderboardEntryGrid.transform);
+		entryObject.name = rank.ToString();
+		LeaderboardEntry leaderboardEntry = entryObject.GetComponent<LeaderboardEntry>();
+		leaderboardEntry.Init(this.leaderboardDescription, gameUser, rank, gameUser == this.socialPlatformManager.localGameUser);
 	}
 	
 	public void ResetPosition()
