@@ -40,9 +40,9 @@ public class PlayerPortrait : MonoBehaviour
 		if (texture != null && texture.width > 1 && texture.height > 1)
 		{
 			this.uiTexture.mainTexture = texture;
-			float num = (float)texture.width / texture.height;
+			float aspectRatio = (float)texture.width / texture.height;
 			Vector3 localScale = base.gameObject.transform.localScale;
-			localScale.x = localScale.y * num;
+			localScale.x = localScale.y * aspectRatio;
 			base.gameObject.transform.localScale = localScale;
 		}
 		else
