@@ -10,7 +10,7 @@ namespace Utils
 			if (root)
 			{
 				Vector4 clipRange = panel.clipRange;
-				clipRange.z = (float)(Screen.width * root.activeHeight) / (float)Screen.height;
+				clipRange.z = (float)(Screen.width * root.activeHeight) / Screen.height;
 				panel.clipRange = clipRange;
 			}
 		}

@@ -11,7 +11,7 @@ namespace Utils
 		protected void RegisterInstance()
 		{
 			Type thisType = GetType();
-			instances.Add(thisType, (SingletonBehaviour) this);
+			instances.Add(thisType, this);
 		}
 
 		protected void RemoveInstance()
