@@ -28,8 +28,7 @@ public class XMLUtils
 		XmlSerializer serializer = new XmlSerializer(typeof(T));
 		using (TextReader reader = new StreamReader(path))
 		{
-			T obj = (T) serializer.Deserialize(reader);
-			return obj;
+			return (T) serializer.Deserialize(reader);
 		}
 	}
 
@@ -38,8 +37,7 @@ public class XMLUtils
 		XmlSerializer serializer = new XmlSerializer(typeof(T));
 		using (TextReader reader = new StringReader(text))
 		{
-			T obj = (T) serializer.Deserialize(reader);
-			return obj;
+			return (T) serializer.Deserialize(reader);
 		}
 	}
 }
