@@ -16,14 +16,12 @@ public class CameraBehaviour : MonoBehaviour
 
 	public virtual void OnEnable()
 	{
-		CameraBehaviour[] cameraBehaviourArray1 = this.cameraBehaviours;
-		int length = cameraBehaviourArray1.Length;
-		for (int i = 0; i < length; i++) {
-			CameraBehaviour cameraBehaviour1 = cameraBehaviourArray1[i];
-			if (cameraBehaviour1 == this) {
+		for (int i = 0; i < this.cameraBehaviours.Length; i++) {
+			CameraBehaviour cameraBehaviour = this.cameraBehaviours[i];
+			if (cameraBehaviour == this) {
 				continue;
 			}
-			cameraBehaviour1.enabled = false;
+			cameraBehaviour.enabled = false;
 		}
 	}
 }
