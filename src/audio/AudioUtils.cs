@@ -206,14 +206,14 @@ namespace Utils
 		
 		public static void SetOtherVolumes(AudioClip exludeClip, float volume)
 		{
-			foreach (AudioSourceChannel audioIinterface in AudioSourceChannel.allChannels)
+			foreach (AudioSourceChannel channel in AudioSourceChannel.allChannels)
 			{
-				if (audioIinterface.audioSource.clip == exludeClip)
+				if (channel.audioSource.clip == exludeClip)
 				{
 					continue;
 				}
 
-				audioIinterface.SetVolume(channelSettings[audioIinterface.channelType].volume * volume);
+				channel.SetVolume(channelSettings[channel.channelType].volume * volume);
 			}
 		}
 	}
