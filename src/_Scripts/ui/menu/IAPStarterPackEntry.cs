@@ -27,8 +27,8 @@ public class IAPStarterPackEntry : IAPShopEntry
         {
             extraRewardLabel.gameObject.SetActive(true);
             
-            string itemDescription = Utils.LocalizationUtils.Get(iapDescription.itemDescriptions[1].name);
-            Utils.LocalizationUtils.SetTempReplacementText("itemName", itemDescription);
+            string itemName = Utils.LocalizationUtils.Get(iapDescription.itemDescriptions[1].name);
+            Utils.LocalizationUtils.SetTempReplacementText("itemName", itemName);
             extraRewardLabel.text = Utils.LocalizationUtils.Get("PlusItemFree");
         } else
         {
