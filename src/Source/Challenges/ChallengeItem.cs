@@ -121,8 +121,7 @@ public class ChallengeItem : Item.BaseItem
 		}
 		int taskCount = reader.ReadInt32();
 		for (int i = 0; i < taskCount; ++i) {
-			Description description = Utils.BinarySaveUtils.ReadDescription(reader);
-			ChallengeTaskDescription taskDescription = description as ChallengeTaskDescription;
+			ChallengeTaskDescription taskDescription = Utils.BinarySaveUtils.ReadDescription(reader) as ChallengeTaskDescription;
 			ChallengeTask task = taskDescription.CreateChallengeTask();
 			task.ReadSaveData(reader);
 			tasks.Add(task);
