@@ -51,8 +51,7 @@ public static class Scenes
 		new GameObject("Analytics").AddComponent<CreateGameAnalyticsProvider>();
 		new GameObject("GiftManager").AddComponent<BradevioGiftManager>();
 		new GameObject("StampCardManager").AddComponent<StampCardManager>();
-		GameObject main = new GameObject("BradevioMainController");
-		BradevioMainController mainController = main.AddComponent<BradevioMainController>();
+		BradevioMainController mainController = new GameObject("BradevioMainController").AddComponent<BradevioMainController>();
 		mainController.globalAudioListener = new GameObject("GlobalAudioListener").AddComponent<AudioListener>();
 		mainController.defaultRootScene = Resources.Load("Scenes/MainMenuScene") as GameObject;
 	}
